@@ -1,0 +1,86 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using SmartInspectCS;
+
+namespace IWshRuntimeLibrary {
+    /// <summary>
+    /// COM import of the Windows Script Host shortcut interface. The GUID, the DispIds and the
+    /// member order have to match the registered type library, so leave them exactly as they are.
+    /// </summary>
+    [ComImport]
+    [Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
+    [DefaultMember("FullName")]
+    [TypeIdentifier]
+    [SuppressMessage("Style", "IDE1006:Namensstile", Justification = "Muss zu unmanagedem COM passen.")]
+    public interface IWshShortcut {
+        /// <summary>
+        /// DispId 0 makes FullName the default member, which matches the DefaultMember attribute
+        /// above.
+        /// </summary>
+        [DispId(0)]
+        string FullName {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(0)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        /// <summary>
+        /// Description is the shortcut's tooltip text. Strings cross the COM boundary as BSTRs.
+        /// </summary>
+        [DispId(1001)]
+        string Description {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1001)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1001)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        /// <summary>
+        /// TargetPath is the file or program the shortcut opens.
+        /// </summary>
+        [DispId(1005)]
+        string TargetPath {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1005)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1005)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(1007)]
+        string WorkingDirectory {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1007)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1007)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        /// <summary>
+        /// Save writes the .lnk file to FullName. Property changes are not persisted until Save is
+        /// called.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2001)]
+        void Save();
+    }
+}
