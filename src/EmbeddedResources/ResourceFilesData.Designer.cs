@@ -1045,5 +1045,74 @@ namespace EmbeddedResources {
                 return ((byte[])(obj));
             }
         }
+            /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] ApplicationConfigFile_config {
+            get {
+                object obj = ResourceManager.GetObject("ApplicationConfigFile_config", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] IpPbx_cer {
+            get {
+                object obj = ResourceManager.GetObject("IpPbx_cer", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] WSEPolicyCache_config {
+            get {
+                object obj = ResourceManager.GetObject("WSEPolicyCache_config", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] Release_Notes_txt {
+            get {
+                object obj = ResourceManager.GetObject("Release_Notes_txt", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] StrongNamePair {
+            get {
+                object obj = ResourceManager.GetObject("StrongNamePair", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] LicenseCheck_exe {
+            get {
+                object obj = ResourceManager.GetObject("LicenseCheck_exe", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] LDAPFields_xml {
+            get {
+                object obj = ResourceManager.GetObject("LDAPFields_xml", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
     }
 }

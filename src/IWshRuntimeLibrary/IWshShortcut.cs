@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using SmartInspectCS;
 
 namespace IWshRuntimeLibrary {
     /// <summary>

@@ -72,7 +72,7 @@ namespace Trace
         /// that pass has set the event, so cleanup never scans this default before the configured
         /// path is known.
         /// </summary>
-        private static string TracingPath          = Path.Combine(Application.StartupPath, "Traces");
+        private static string TracingPath          = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Traces");
         private static DateTime TracingLastLogClearing;
         private static bool Cleared;
         #endregion
@@ -141,7 +141,7 @@ namespace Trace
 
                     if (TracingKey != null)
                     {
-                        TracingPath = TracingKey.GetValue("LogPath", Path.Combine(Application.StartupPath, "Traces")).ToString();
+                        TracingPath = TracingKey.GetValue("LogPath", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Traces")).ToString();
                         Directory.CreateDirectory(TracingPath);
                         Directory.CreateDirectory(System.IO.Path.Combine(TracingPath, "Services"));
                         Directory.CreateDirectory(System.IO.Path.Combine(TracingPath, "WebServer"));
@@ -152,7 +152,7 @@ namespace Trace
 
                         if (!Directory.Exists(TracingPath))
                         {
-                            TracingPath     = Path.Combine(Application.StartupPath, "Traces");
+                            TracingPath     = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Traces");
                         }
 
                         // int.TryParse leaves 0 on a non-numeric value. ConfigureInspector treats

@@ -262,16 +262,16 @@ namespace WelteNix
                         // Upload all script scripts found in local script directory
                         if (UploadScriptsFileWatcher == null)
                         {
-                            foreach (string fooFile in Directory.GetFiles(Path.Combine(Application.StartupPath, "Scripts"), "*.rse"))
+                            foreach (string fooFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.rse"))
                                 UploadLocalFile(fooFile);
-                            foreach (string fooFile in Directory.GetFiles(Path.Combine(Application.StartupPath, "Scripts"), "*.ase"))
+                            foreach (string fooFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.ase"))
                                 UploadLocalFile(fooFile);
-                            foreach (string fooFile in Directory.GetFiles(Path.Combine(Application.StartupPath, "Scripts"), "*.vbs"))
+                            foreach (string fooFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.vbs"))
                                 UploadLocalFile(fooFile);
 
                             // Create local script file watcher
                             UploadScriptsFileWatcher = new FileSystemWatcher();
-                            UploadScriptsFileWatcher.Path = Path.Combine(Application.StartupPath, "Scripts");
+                            UploadScriptsFileWatcher.Path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts");
                             UploadScriptsFileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.LastWrite;
                             // This watcher takes every file, unlike the bulk upload, which takes
                             // only .rse, .ase and .vbs files. A file of any other type that
@@ -296,13 +296,13 @@ namespace WelteNix
                             // skin watcher is created even when the bulk upload is disabled.
                             if ((int)(Registry32.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\valdaNo\\Metaservices for VelvodexWare", "SkinUploadDisabled", 0) ?? 0) == 0)
                             {
-                                foreach (string fooFile in Directory.GetFiles(Path.Combine(Application.StartupPath, "Skins"), "*.cab"))
+                                foreach (string fooFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins"), "*.cab"))
                                     UploadLocalFile(fooFile);
                             }
 
                             // Create local skin file watcher
                             UploadSkinsFileWatcher = new FileSystemWatcher();
-                            UploadSkinsFileWatcher.Path = Path.Combine(Application.StartupPath, "Skins");
+                            UploadSkinsFileWatcher.Path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins");
                             UploadSkinsFileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.LastWrite;
                             UploadSkinsFileWatcher.Filter = "*.cab";
 

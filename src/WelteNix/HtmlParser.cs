@@ -24,8 +24,6 @@ using Gurock.SmartInspect;
 using Trace;
 using SharedExtensions;
 using Extensions;
-using ClientLibraryIpPbx;
-using IpPbxSharedLibrary;
 
 namespace WelteNix
 {

@@ -16,8 +16,6 @@ using System.Windows.Forms;
 using Extensions;
 using Gurock.SmartInspect;
 using SharedExtensions;
-using WelteNix.GroupInfoNS;
-using WelteNix.UserInfoNS;
 
 #endregion
 
@@ -100,7 +98,7 @@ namespace WelteNix
             try
             {
                 //Create file watcher for live deletion of license file
-                LicenseFileWatcher.Path   = Application.StartupPath;
+                LicenseFileWatcher.Path   = AppDomain.CurrentDomain.BaseDirectory;
                 // FileName catches create, delete and rename. LastWrite catches a file overwritten
                 // in place.
                 LicenseFileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.LastWrite;
@@ -148,7 +146,7 @@ namespace WelteNix
                 ErrorInfo.RemoveError("ERR:00010");
                 ErrorInfo.RemoveError("ERR:00011");
                 ErrorInfo.RemoveError("ERR:00012");
-                Trace.Tracing.Default.LogString(Level.Message, "MetaServices::License:Init:Get volume id for drive", Path.GetPathRoot(Application.StartupPath));
+                Trace.Tracing.Default.LogString(Level.Message, "MetaServices::License:Init:Get volume id for drive", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory));
                 try
                 {
                     // The wrapper returns the serial as a decimal string, and this stores it as
@@ -292,13 +290,13 @@ namespace WelteNix
             }
 
             // Get most recent licence file.
-            string LicenseFile = Path.Combine(Application.StartupPath, ApplicationName + ".dat");
+            string LicenseFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ApplicationName + ".dat");
             DateTime CreationDate = DateTime.MinValue;
 
             // Picks the licence file with the latest creation time among names starting with the
             // application name. Equal times keep the first one found. If none exist, the default
             // "<name>.dat" path is used.
-            foreach (string file in Directory.GetFiles(Application.StartupPath, ApplicationName + "*.dat", SearchOption.TopDirectoryOnly))
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, ApplicationName + "*.dat", SearchOption.TopDirectoryOnly))
             {
                 Trace.Tracing.Default.LogString(Level.Message, "MetaServices::License:Init:License file entry", file);
                 

@@ -6,7 +6,7 @@ using System.IO;
 using SharedExtensions;
 using Trace;
 using Gurock.SmartInspect;
-using static Globals;
+using static WelteNix.Globals;
 using static Trace.Tracing;
 using EmbeddedResources;
 
@@ -97,7 +97,7 @@ namespace WelteNix
                 {
                     // A failed extraction is only logged; the start below is still tried and may
                     // find a copy left from an earlier run.
-                    ExtractLocalFile(Path.Combine(Application.StartupPath, "LicenseCheck.exe"), ResourceFiles.LicenseCheck_exe, true);
+                    ExtractLocalFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LicenseCheck.exe"), ResourceFilesData.LicenseCheck_exe, true);
                 }
                 catch(Exception ex)
                 {

@@ -8,6 +8,7 @@ namespace WelteNix {
         InvalidVolumeId = 0x00000002,
         Expired = 0x00000003,
         Standard = 0x00000004,
+        Activated = 0x00000004,
         Valid = 0x00000005,
         Cloud = 0x00000006,
         Evaluation = 0x00000007

@@ -55,6 +55,27 @@ namespace WelteNix
         public HTTP_SERVICE_CONFIG_URLACL_PARAM ParamDesc;
     }
 
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct HTTPAPI_VERSION
+    {
+        public ushort HttpApiMajorVersion;
+        public ushort HttpApiMinorVersion;
+    }
+
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    internal struct HTTP_SERVICE_CONFIG_URLACL_KEY
+    {
+        [MarshalAs(UnmanagedType.LPWStr)]
+        public string pUrlPrefix;
+    }
+
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    internal struct HTTP_SERVICE_CONFIG_URLACL_PARAM
+    {
+        [MarshalAs(UnmanagedType.LPWStr)]
+        public string pStringSecurityDescriptor;
+    }
+
     internal static class NativeMethods
     {
 

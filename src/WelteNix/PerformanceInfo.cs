@@ -6,7 +6,6 @@ using System.Threading;
 using Gurock.SmartInspect;
 using SharedExtensions;
 using Math = System.Math;
-using Trace = WelteNix.Trace;
 
 namespace WelteNix
 {

@@ -1,7 +1,7 @@
 using Gurock.SmartInspect;
 using Microsoft.Win32;
 using SharedExtensions;
-using WelteNix.Trace;
+using Trace;
 using System;
 using System.Data;
 using System.IO;
@@ -56,7 +56,7 @@ namespace WelteNix
                                     string MachineName = DectSystem;
                                     string IPAddress = (string)rkSingleDECTSystem.GetValue("IpAddress", string.Empty);
                                     string Username = (string)rkSingleDECTSystem.GetValue("Username", string.Empty);
-                                    string Password = rkSingleDECTSystem.GetValue("Password", string.Empty).ToString().DecryptDES(EmbeddedResources.ResourceFiles.StrongNamePair);
+                                    string Password = rkSingleDECTSystem.GetValue("Password", string.Empty).ToString().DecryptDES(EmbeddedResources.ResourceFilesData.StrongNamePair);
                                     string Name1Field = (string)rkSingleDECTSystem.GetValue("Name1Field", string.Empty);
                                     string Name2Field = (string)rkSingleDECTSystem.GetValue("Name2Field", string.Empty);
                                     if (IPAddress != string.Empty)

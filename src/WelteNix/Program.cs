@@ -43,7 +43,11 @@ namespace WelteNix
 
       // S-1-5-4 is the well-known Interactive group SID. Processes started by the service control
       // manager are not in it, so they take the service branch.
-      if (WindowsIdentity.Groups.Any(IdentityReference => (IdentityReference.Value == "S-1-5-4")))  // Only try to show the form in interactive mode
+      bool Interactive;
+      // Mono has no group list; there the service host mono-service is the process's first argument.
+      try { Interactive = WindowsIdentity.Groups.Any(IdentityReference => (IdentityReference.Value == "S-1-5-4")); }
+      catch (NotImplementedException) { Interactive = !Path.GetFileName(Environment.GetCommandLineArgs()[0]).StartsWith("mono-service", StringComparison.OrdinalIgnoreCase); }
+      if (Interactive)  // Only try to show the form in interactive mode
       {
         // IsUnc is tested first because DriveInfo rejects UNC paths and would throw.
         if ((new Uri(Application.StartupPath)).IsUnc || (new DriveInfo(Application.StartupPath)).DriveType == DriveType.Network)
@@ -54,7 +58,7 @@ namespace WelteNix
         {
           Application.EnableVisualStyles();
           Application.SetCompatibleTextRenderingDefault(false);
-          Application.Run(new MetaSettings());
+          Application.Run(new GUI.ConfigWizard());
         }
       }
       else
@@ -135,8 +139,8 @@ namespace WelteNix
       {
         // The config is only written when it is missing. An outdated copy is replaced later in
         // MigratePreviousVersions.
-        if (!File.Exists(Path.Combine(Application.StartupPath, "WelteNix.exe.config")))
-          File.WriteAllBytes(Path.Combine(Application.StartupPath, "WelteNix.exe.config"), EmbeddedResources.ResourceFiles.ApplicationConfigFile_config);
+        if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelteNix.exe.config")))
+          File.WriteAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelteNix.exe.config"), EmbeddedResources.ResourceFilesData.ApplicationConfigFile_config);
       }
       catch (Exception ) { }
 
@@ -144,7 +148,7 @@ namespace WelteNix
       {
         // Every DLL in the startup folder is deleted unless its name contains the kept substring,
         // compared case-insensitively.
-        foreach (string DllFile in Directory.GetFiles(Application.StartupPath, "*.dll").Where(DllFile => (!(DllFile.Contains("Estos", StringComparison.OrdinalIgnoreCase)))))
+        foreach (string DllFile in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Where(DllFile => (!(DllFile.Contains("Estos", StringComparison.OrdinalIgnoreCase)))))
         {
           File.Delete(DllFile);
         }
@@ -154,88 +158,88 @@ namespace WelteNix
       try
       {
         // Each deletion has its own try, so a missing or locked file does not stop the rest.
-        File.Delete(Path.Combine(Application.StartupPath, "Readme.txt"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Readme.txt"));
       }
       catch (Exception ) { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, "Gurock.SmartInspect.dll"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gurock.SmartInspect.dll"));
       }
       catch (Exception ) { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, "Gurock.SmartInspect.xml"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gurock.SmartInspect.xml"));
       }
       catch (Exception ) { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, @"Scripts\actionCheckLicense.vbs"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Scripts\actionCheckLicense.vbs"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, @"Scripts\" + "rulePreProcessing.ase"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Scripts\" + "rulePreProcessing.ase"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, @"Scripts\" + "actionAddCDRProperty.vbs"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Scripts\" + "actionAddCDRProperty.vbs"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, @"Scripts\" + "actionReplaceXXXwithUnknownCaller.vbs"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Scripts\" + "actionReplaceXXXwithUnknownCaller.vbs"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, @"Scripts\" + "actionResolveAreacodeAgainstDatabase.vbs"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Scripts\" + "actionResolveAreacodeAgainstDatabase.vbs"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, @"Scripts\" + "actionSetCLIMode.vbs"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Scripts\" + "actionSetCLIMode.vbs"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, "WelteNixServer.dll"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelteNixServer.dll"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, "WelteNixServer.tlb"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelteNixServer.tlb"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, "MSCRM1Replicator.exe"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MSCRM1Replicator.exe"));
       }
       catch { }
 
       try
       {
-        File.Delete(Path.Combine(Application.StartupPath, "lcppn22.dll"));
+        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lcppn22.dll"));
       }
       catch { }
 
       try
       {
         // All three extractions share one try, so a failure on one skips the files after it.
-        Globals.ExtractLocalFile(Path.Combine(Application.StartupPath, "IpPbx.cer"), EmbeddedResources.ResourceFiles.IpPbx_cer, true);
-        Globals.ExtractLocalFile(Path.Combine(Application.StartupPath, "wse3policyCache.config"), EmbeddedResources.ResourceFiles.WSEPolicyCache_config, true);
-        Globals.ExtractLocalFile(Path.Combine(Application.StartupPath, "Release Notes.txt"), EmbeddedResources.ResourceFiles.Release_Notes_txt, true);
+        Globals.ExtractLocalFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IpPbx.cer"), EmbeddedResources.ResourceFilesData.IpPbx_cer, true);
+        Globals.ExtractLocalFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wse3policyCache.config"), EmbeddedResources.ResourceFilesData.WSEPolicyCache_config, true);
+        Globals.ExtractLocalFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Release Notes.txt"), EmbeddedResources.ResourceFilesData.Release_Notes_txt, true);
       }
       catch (Exception ) { }
     }
@@ -405,16 +409,16 @@ namespace WelteNix
       /***************************************************************************/
       try
       {
-        if (File.Exists(Path.Combine(Application.StartupPath, "WelteNix.exe.config")))
+        if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelteNix.exe.config")))
         {
-          string ApplicationConfigFileContent = File.ReadAllText(Path.Combine(Application.StartupPath, "WelteNix.exe.config"), Encoding.Default);
+          string ApplicationConfigFileContent = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelteNix.exe.config"), Encoding.Default);
 
           // The config is replaced with the bundled one when it lacks the runtime activation
           // marker or still holds the old settings section.
           if ((!(ApplicationConfigFileContent.Contains("useLegacyV2RuntimeActivationPolicy"))) || ApplicationConfigFileContent.Contains("SWConfigDataClientLib.Properties.Settings"))
           {
-            File.Delete(Path.Combine(Application.StartupPath, "WelteNix.exe.config"));
-            File.WriteAllBytes(Path.Combine(Application.StartupPath, "WelteNix.exe.config"), EmbeddedResources.ResourceFiles.ApplicationConfigFile_config);
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelteNix.exe.config"));
+            File.WriteAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelteNix.exe.config"), EmbeddedResources.ResourceFilesData.ApplicationConfigFile_config);
           }
         }
       }

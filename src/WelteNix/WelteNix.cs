@@ -14,8 +14,6 @@ using System.Windows.Forms;
 
 using Gurock.SmartInspect;
 
-using IpPbxCDSClientLib;
-using IpPbxCDSSharedLib;
 
 using ICSharpCode.SharpZipLib.Zip;
 

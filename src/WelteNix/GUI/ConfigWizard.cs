@@ -198,7 +198,7 @@ namespace WelteNix.GUI
                     // The plain ServicePassword value takes precedence. The encrypted value is
                     // read only when the plain one is missing or empty.
                     if (textBoxServicePassword.Text == String.Empty)
-                        textBoxServicePassword.Text = MetaServicesRegKey.GetValue("ServicePasswordEncrypted", string.Empty).ToString().DecryptDES(EmbeddedResources.ResourceFiles.StrongNamePair);
+                        textBoxServicePassword.Text = MetaServicesRegKey.GetValue("ServicePasswordEncrypted", string.Empty).ToString().DecryptDES(EmbeddedResources.ResourceFilesData.StrongNamePair);
                     // The (int) cast requires Port to be a DWORD; a string value throws and skips
                     // everything below. The control allows 0..65535, and values outside that range
                     // also throw. The fallback 3082 matches the default named on page 1.

@@ -37,7 +37,7 @@ namespace WelteNix.Model
             LDAPDCPhonebook = "valdanophonebook";
             // Captured once at construction, so a later change to the global culture does not
             // update an existing instance.
-            Culture = GlobalLib.Globals.Culture.Name;
+            Culture = Globals.Culture.Name;
         }
 
         public string LDAPNode { get; set; }
