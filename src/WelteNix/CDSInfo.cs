@@ -3,7 +3,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using SharedExtensions;
 using SWConfigDataClientLib;
 using SWConfigDataClientLib.Proxies.Admin;
-using SWConfigDataClientLib.Proxies.Contacts;
 using SWConfigDataClientLib.Proxies.Files;
 using SWConfigDataClientLib.Proxies.GlobalConfig;
 using SWConfigDataClientLib.Proxies.Locations;

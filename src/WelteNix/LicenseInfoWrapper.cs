@@ -105,7 +105,8 @@ namespace WelteNix
                 }
                 var StartInfo = new ProcessStartInfo()
                 {
-                    FileName = "LicenseCheck.exe",
+                    // Windows finds a bare name beside the exe; Mono only on the PATH.
+                    FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LicenseCheck.exe"),
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
                     RedirectStandardInput = true,

@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using Gurock.SmartInspect;
@@ -17,6 +20,10 @@ namespace WelteNix
     /// </summary>
     public class MetaServices : ServiceBase
     {
+        // Cookie of the class factory registration; 0 while none is registered.
+        private int ClassFactoryCookie;
+        private bool LicenseCheckerStarted;
+
         public MetaServices()
         {
             ServiceName = "WelteNix";
@@ -91,6 +98,65 @@ namespace WelteNix
                 Trace.Tracing.Default.LogException("MetaServices::MetaServices:OnStart", ex);
             }
 
+            try
+            {
+                // This also starts the licence checker and the version check and licence report
+                // threads.
+                LicenseInfo.Init();
+                LicenseCheckerStarted = true;
+            }
+            catch (Exception ex)
+            {
+                Trace.Tracing.Default.LogException("MetaServices::MetaServices:OnStart", ex);
+            }
+
+            try
+            {
+                // The upload thread reads and watches these folders; embedded files of the same
+                // names are written into them.
+                foreach (string Folder in new[] { "Scripts", "Skins" })
+                    Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Folder));
+                foreach (DictionaryEntry Resource in EmbeddedResources.ResourceFilesData.ResourceManager.GetResourceSet(CultureInfo.InvariantCulture, true, true))
+                    if (((string)Resource.Key).StartsWith(@"Scripts\") || ((string)Resource.Key).StartsWith(@"Skins\"))
+                        Globals.ExtractLocalFile(EmbeddedResources.ResourceFilesData.ResourceManager, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ((string)Resource.Key).Replace('\\', Path.DirectorySeparatorChar)), (string)Resource.Key);
+            }
+            catch (Exception ex)
+            {
+                Trace.Tracing.Default.LogException("MetaServices::MetaServices:OnStart", ex);
+            }
+
+            try
+            {
+                // The registry value ConfigDataServer names the phone system's configuration server.
+                CDSInfo.LibManager = new SWConfigDataClientLib.LibManager((string)Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\valdaNo\MetaServices for VelvodexWare", "ConfigDataServer", string.Empty) ?? string.Empty);
+                CDSInfo.Init();
+            }
+            catch (Exception ex)
+            {
+                Trace.Tracing.Default.LogException("MetaServices::MetaServices:OnStart", ex);
+            }
+
+            try
+            {
+                // The call scripts create MetaservicesClass through this class factory.
+                Guid ClassId = typeof(MetaservicesClass).GUID;
+                int Result = (int)ComAPI.CoRegisterClassObject(ref ClassId, new COMClassFactory(), ComAPI.CLSCTX_LOCAL_SERVER, ComAPI.REGCLS_MULTIPLEUSE, out ClassFactoryCookie);
+                if (Result != 0) Marshal.ThrowExceptionForHR(Result);
+            }
+            catch (Exception ex)
+            {
+                Trace.Tracing.Scripting.LogException("MetaServices::MetaServices:OnStart:Error registering the class factory", ex);
+            }
+
+            try
+            {
+                HttpServer.Init();
+            }
+            catch (Exception ex)
+            {
+                Trace.Tracing.Default.LogException("MetaServices::MetaServices:OnStart", ex);
+            }
+
             Trace.Tracing.Default.LeaveThread(Level.Message, "MetaServices::MetaServices:OnStart");
         }
 
@@ -100,6 +166,28 @@ namespace WelteNix
 
             // Every worker loop waits on this signal and leaves.
             WaitHandlesExtensionMethods.ServiceStopping.Set();
+
+            try
+            {
+                HttpServer.Dispose();
+                if (ClassFactoryCookie != 0) ComAPI.CoRevokeClassObject(ClassFactoryCookie);
+            }
+            catch (Exception ex)
+            {
+                Trace.Tracing.Default.LogException("MetaServices::MetaServices:OnStop", ex);
+            }
+
+            try
+            {
+                CDSInfo.Dispose();
+                LicenseInfo.Dispose();
+                // Quit would start the checker when it was never started.
+                if (LicenseCheckerStarted) LicenseInfoWrapper.Quit();
+            }
+            catch (Exception ex)
+            {
+                Trace.Tracing.Default.LogException("MetaServices::MetaServices:OnStop", ex);
+            }
 
             try
             {

@@ -1,7 +1,6 @@
 using Gurock.SmartInspect;
 using SharedExtensions;
-using WelteNix.EmbeddedResources;
-using WelteNix.Trace;
+using Trace;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -110,9 +109,9 @@ namespace WelteNix
 
                     try
                     {
-                        GlobalAuthenticationEnabled     = GroupInfo.GetGroupProperty(GroupInfo.SystemAdministrator.Key, "Members", new ListEx<string>()).Count > 0;
-                        SmartSearchAuthenticationEnabled = GroupInfo.GetGroupProperty(GroupInfo.SmartSearch.Key, "Members", new ListEx<string>()).Count > 0;
-                        SmartSearchMobileAuthenticationEnabled = GroupInfo.GetGroupProperty(GroupInfo.SmartSearchMobile.Key, "Members", new ListEx<string>()).Count > 0;
+                        GlobalAuthenticationEnabled     = ((ListEx<string>)GroupInfo.GetGroupProperty(GroupInfo.SystemAdministrator.Key, "Members", new ListEx<string>())).Count > 0;
+                        SmartSearchAuthenticationEnabled = ((ListEx<string>)GroupInfo.GetGroupProperty(GroupInfo.SmartSearch.Key, "Members", new ListEx<string>())).Count > 0;
+                        SmartSearchMobileAuthenticationEnabled = ((ListEx<string>)GroupInfo.GetGroupProperty(GroupInfo.SmartSearchMobile.Key, "Members", new ListEx<string>())).Count > 0;
 
                         Tracing.Default.LogMessage("MetaServices::SecurityInfo:UpdateProfiles:Authentication changed, updating IpPbx user passwords");
                         UserInfo.CheckUserPasswords();
@@ -149,9 +148,10 @@ namespace WelteNix
                 //skip unexisting groups
                 if (!GroupInfo.ContainsGroupName(Name)) return;
 
+                ListEx<string> Members = (ListEx<string>)GroupInfo.GetGroupProperty(Name, "Members", new ListEx<string>());
                 foreach (DataRow Row in UserInfo.GetUsers(false).Rows)
                 {
-                    if (Row["Object"] == DBNull.Value) continue;
+                    if (Row["Object"] == DBNull.Value || !Members.Contains((string)Row["Name"])) continue;
                     Profile.Users.Add((string)Row["Name"]);
                     if (((SWConfigDataClientLib.Proxies.Users.UserEntry)Row["Object"]).IpPbxLoginAllowed)
                         Profile.IpPbxUserNameToPassword.TryAdd((string)Row["Name"], VersionWrapper.GetDecryptedUserPassword(((SWConfigDataClientLib.Proxies.Users.UserEntry)Row["Object"])));
@@ -197,7 +197,8 @@ namespace WelteNix
             string OwnName = HttpUtility.ParseQueryString(RealRequest.Url.Query).Get("OwnName") ?? string.Empty;
             bool PlatformDetected = (RealRequest.Headers["User-Agent"].ContainsOneOf(".NET", "Teams", "VelvodexIt") || Globals.UserAgentCheckDisabled == 1) && !(string.IsNullOrEmpty(OwnName));
 
-            if (RealRequest.IsAuthenticated || PlatformDetected)
+            // Mono's listener never reports IsAuthenticated; there the identity it attached tells.
+            if (RealRequest.IsAuthenticated || (Context?.User?.Identity?.IsAuthenticated ?? false) || PlatformDetected)
             {
                 try
                 {

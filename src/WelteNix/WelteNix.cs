@@ -14,6 +14,8 @@ using System.Windows.Forms;
 
 using Gurock.SmartInspect;
 
+using SharedExtensions;
+
 
 using ICSharpCode.SharpZipLib.Zip;
 
