@@ -21,6 +21,28 @@ namespace WelteNix.Tests
             return Wizard;
         }
 
+        /// <summary>
+        /// Runs Open, which shows the node editor as a dialog, and returns what the editor showed.
+        /// </summary>
+        private static string[] NodeEditorShown(Action Open)
+        {
+            string[] Shown = null;
+            using (var Timer = new Timer { Interval = 100 })
+            {
+                Timer.Tick += (Sender, e) =>
+                {
+                    var Editor = Application.OpenForms.OfType<LDAPNodeEditor>().FirstOrDefault();
+                    if (Editor == null) return;
+                    Timer.Stop();
+                    Shown = new[] { Editor.comboBoxLDAPSearchNode.Text, Editor.textBoxLDAPServer.Text, Editor.comboBoxLDAPDC.Text, Editor.numericUpDownLDAPPort.Value.ToString(), Editor.comboBoxAuthentication.Text };
+                    Editor.DialogResult = DialogResult.Cancel;
+                };
+                Timer.Start();
+                Open();
+            }
+            return Shown;
+        }
+
         [Fact]
         public void ShowsServiceSettingsAndNodesFromTheRegistryAndSwitchesPages()
         {
@@ -51,6 +73,8 @@ namespace WelteNix.Tests
                 Find<Button>(Wizard, "buttonNext").PerformClick();
                 Assert.True(Find<Panel>(Wizard, "panelWizard3").Visible);
                 Assert.False(Find<Panel>(Wizard, "panelWizard1").Visible);
+                Assert.Equal(new[] { "sales", "ldap.example", "dc=sales", "636", "Basic" }, NodeEditorShown(Find<Button>(Wizard, "buttonLDAPNodeEdit").PerformClick));
+                Assert.Equal(new[] { "Node", "localhost", "valdanoserver", "390", "Anonymous" }, NodeEditorShown(Find<Button>(Wizard, "buttonLDAPNodeAdd").PerformClick));
                 Find<Button>(Wizard, "buttonLDAPNodeRemove").PerformClick();
                 Assert.Empty(Find<ListView>(Wizard, "listViewLDAPSearchNodes").Items);
             }
