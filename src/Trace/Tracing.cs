@@ -414,7 +414,7 @@ namespace Trace
                     var LogFileSeeds = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
                     {
                         { "WelteNix",  "Services" },
-                        { "VelvodexMetaWebserver", "WebServer" },
+                        { "VelvodexMetaWebServer", "WebServer" },
                         { "VelvodexMetaScripting", "Scripting" },
                         { "VelvodexMetaExceptions","Exceptions" },
                         { "VelvodexMetaWatchdog",  "Watchdog" },
