@@ -19,7 +19,6 @@ namespace SharedExtensions
     /// </summary>
     public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>
     {
-        public SerializableDictionary() { }
         public SerializableDictionary(IEqualityComparer<TKey> Comparer) : base(Comparer) { }
     }
 
@@ -33,8 +32,7 @@ namespace SharedExtensions
         private static RegistryKey OpenKey(string KeyName, bool Create)
         {
             var Parts = KeyName.Split(new[] { '\\' }, 2);
-            var Hive = Parts[0].ToUpperInvariant() == "HKEY_CURRENT_USER" ? RegistryHive.CurrentUser : RegistryHive.LocalMachine;
-            var BaseKey = RegistryKey.OpenBaseKey(Hive, RegistryView.Registry32);
+            var BaseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
             return Create ? BaseKey.CreateSubKey(Parts[1]) : BaseKey.OpenSubKey(Parts[1]);
         }
 

@@ -116,8 +116,10 @@ namespace WelteNix
 		{
 			try
 			{
-				// The listener itself answers a protected request without credentials with 401.
-				return RequiredProfiles(ResourceName(Request.Url)).Length > 0 ? AuthenticationSchemes.Basic : AuthenticationSchemes.Anonymous;
+				// The listener itself answers a protected request without credentials with 401. An app
+				// that names its user with OwnName sends no password: SecurityInfo.CheckAccess decides.
+				var App = (Request.Headers["User-Agent"].ContainsOneOf(".NET", "Teams", "VelvodexIt") || Globals.UserAgentCheckDisabled == 1) && !string.IsNullOrEmpty(HttpUtility.ParseQueryString(Request.Url.Query).Get("OwnName"));
+				return RequiredProfiles(ResourceName(Request.Url)).Length > 0 && !App ? AuthenticationSchemes.Basic : AuthenticationSchemes.Anonymous;
 			}
 			catch (Exception ex)
 			{
@@ -235,8 +237,8 @@ namespace WelteNix
 		}
 
 		/// <summary>
-		/// Fills a template: includes first, then Set tags into Query (a URL parameter of the same
-		/// name wins), then HtmlParser.GetPage. A result from GetPage is the whole body; otherwise
+		/// Fills a template: includes first, then Set tags into Query (they win over a URL parameter
+		/// of the same name; an empty one only gives the key its default), then HtmlParser.GetPage. A result from GetPage is the whole body; otherwise
 		/// every other tag is replaced by its Query value and Set tags vanish.
 		/// </summary>
 		internal static string ParseTemplate(string Text, SerializableDictionary<string, object> Query, SerializableDictionary<string, string> ParametersQuery, out bool WholeBody)
@@ -249,7 +251,7 @@ namespace WelteNix
 				Text = Regex.Replace(Text, Constants.Pattern_Include, Include => Encoding.UTF8.GetString(ReadResource(@"Html\" + Include.Groups["File"].Value.Trim().Replace('/', '\\')) ?? new byte[0]));
 				var Matches = Regex.Matches(Text, Constants.Pattern_General);
 				foreach (Match Match in Matches)
-					if (!string.IsNullOrEmpty(Match.Groups["Set"].Value) && !Query.ContainsKey(Match.Groups["Key"].Value))
+					if (!string.IsNullOrEmpty(Match.Groups["Set"].Value) && (Match.Groups["Value"].Value != string.Empty || !Query.ContainsKey(Match.Groups["Key"].Value)))
 						Query[Match.Groups["Key"].Value] = Match.Groups["Value"].Value;
 				var Body = HtmlParser.GetPage(Matches, Query, ParametersQuery);
 				WholeBody = Body != null;

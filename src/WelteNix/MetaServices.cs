@@ -22,7 +22,6 @@ namespace WelteNix
     {
         // Cookie of the class factory registration; 0 while none is registered.
         private int ClassFactoryCookie;
-        private bool LicenseCheckerStarted;
 
         public MetaServices()
         {
@@ -55,15 +54,10 @@ namespace WelteNix
 
             try
             {
-                // The service account is the one of the phone system's service; the password comes
-                // from this product's settings, the plain value before the encrypted one.
+                // The service account is the one of the phone system's service.
                 Account.ServiceAccount = (string)Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Services\IpPbxSrv", "ObjectName", string.Empty) ?? string.Empty;
                 Account.ServiceDomain = Account.ServiceAccount.Contains("\\") ? Account.ServiceAccount.Split('\\')[0] : string.Empty;
                 Account.ServiceUsername = Account.ServiceAccount.Split('\\')[Account.ServiceAccount.Contains("\\") ? 1 : 0];
-                Account.ServicePasswordEncrypted = (string)Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\valdaNo\MetaServices for VelvodexWare", "ServicePasswordEncrypted", string.Empty) ?? string.Empty;
-                Account.ServicePassword = (string)Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\valdaNo\MetaServices for VelvodexWare", "ServicePassword", string.Empty) ?? string.Empty;
-                if (Account.ServicePassword == string.Empty)
-                    Account.ServicePassword = Account.ServicePasswordEncrypted.DecryptDES(EmbeddedResources.ResourceFilesData.StrongNamePair);
                 Trace.Tracing.Default.LogString(Level.Message, "MetaServices::MetaServices:OnStart:Service account", Account.ServiceAccount);
             }
             catch (Exception ex)
@@ -103,7 +97,6 @@ namespace WelteNix
                 // This also starts the licence checker and the version check and licence report
                 // threads.
                 LicenseInfo.Init();
-                LicenseCheckerStarted = true;
             }
             catch (Exception ex)
             {
@@ -181,8 +174,7 @@ namespace WelteNix
             {
                 CDSInfo.Dispose();
                 LicenseInfo.Dispose();
-                // Quit would start the checker when it was never started.
-                if (LicenseCheckerStarted) LicenseInfoWrapper.Quit();
+                LicenseInfoWrapper.Quit();
             }
             catch (Exception ex)
             {

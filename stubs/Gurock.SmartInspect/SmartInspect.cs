@@ -33,7 +33,6 @@ namespace Gurock.SmartInspect
         public Level Level { get; set; }
         public DateTime Timestamp { get; set; }
         public string SessionName { get; set; }
-        public int ThreadId { get; set; } = Environment.CurrentManagedThreadId;
         // Entry type, title and data as written to a file line.
         internal abstract string[] Fields();
     }
@@ -44,8 +43,6 @@ namespace Gurock.SmartInspect
         public byte[] Data { get; set; }
         public LogEntryType LogEntryType { get; set; }
         public ViewerId ViewerId { get; set; }
-        public Color Color { get; set; }
-        public string AppName { get; set; }
         // Binary (image) data stays out of text files: only its length is written.
         internal override string[] Fields() => new[] { LogEntryType.ToString(), Title,
             Data == null ? "" : LogEntryType == LogEntryType.Graphic || ViewerId == ViewerId.Jpeg ? Data.Length + " bytes" : Encoding.UTF8.GetString(Data) };
@@ -226,21 +223,21 @@ namespace Gurock.SmartInspect
 
         private void Send(Level L, Packet P) { P.Level = L; P.SessionName = Name; P.Timestamp = Parent.Now; Parent.Send(P); }
 
-        private void Post(Level L, LogEntryType T, ViewerId V, string Title, byte[] Data, Color C) =>
-            Send(L, new LogEntry { Title = Title, LogEntryType = T, ViewerId = V, Data = Data, Color = C, AppName = Parent.AppName });
+        private void Post(Level L, LogEntryType T, ViewerId V, string Title, byte[] Data) =>
+            Send(L, new LogEntry { Title = Title, LogEntryType = T, ViewerId = V, Data = Data });
 
         // The data is rendered only for packets that pass the level check; a failing render is logged as its error.
-        private void Entry(Level L, LogEntryType T, ViewerId V, string Title, Func<string> Data, Color? C = null)
+        private void Entry(Level L, LogEntryType T, ViewerId V, string Title, Func<string> Data)
         {
             if (!On(L)) return;
             string D;
             try { D = Data?.Invoke(); } catch (Exception ex) { D = Error(ex); }
-            Post(L, T, V, Title, D == null ? null : Encoding.UTF8.GetBytes(D), C ?? Color);
+            Post(L, T, V, Title, D == null ? null : Encoding.UTF8.GetBytes(D));
         }
 
-        private void Text(Level L, LogEntryType T, string Format, object[] Args, Color? C = null)
+        private void Text(Level L, LogEntryType T, string Format, object[] Args)
         {
-            if (On(L)) Entry(L, T, ViewerId.Title, Formatted(Format, Args), null, C);
+            if (On(L)) Entry(L, T, ViewerId.Title, Formatted(Format, Args), null);
         }
 
         private static string Formatted(string Format, object[] Args)
@@ -307,7 +304,7 @@ namespace Gurock.SmartInspect
         public void LogMessage(string Format, params object[] Args) => Text(Level.Message, LogEntryType.Message, Format, Args);
         public void LogDebug(string Format, params object[] Args) => Text(Level.Debug, LogEntryType.Debug, Format, Args);
         public void LogVerbose(string Format, params object[] Args) => Text(Level.Verbose, LogEntryType.Verbose, Format, Args);
-        public void LogColored(Level Level, Color Color, string Format, params object[] Args) => Text(Level, LogEntryType.Message, Format, Args, Color);
+        public void LogColored(Level Level, Color Color, string Format, params object[] Args) => Text(Level, LogEntryType.Message, Format, Args);
 
         public void LogString(Level Level, string Title, string Value) => Entry(Level, LogEntryType.VariableValue, ViewerId.Title, Title, () => Value);
         public void LogBool(Level Level, string Title, bool Value) => Entry(Level, LogEntryType.VariableValue, ViewerId.Title, Title, () => Value ? "True" : "False");
@@ -324,12 +321,12 @@ namespace Gurock.SmartInspect
 
         public void LogJpegStream(Level Level, string Title, Stream Stream)
         {
-            if (On(Level)) Post(Level, LogEntryType.Graphic, ViewerId.Jpeg, Title, Bytes(Stream), Color);
+            if (On(Level)) Post(Level, LogEntryType.Graphic, ViewerId.Jpeg, Title, Bytes(Stream));
         }
 
         public void SendCustomLogEntry(Level Level, string Title, LogEntryType LogEntryType, ViewerId ViewerId, byte[] Data)
         {
-            if (On(Level)) Post(Level, LogEntryType, ViewerId, Title, Data, Color);
+            if (On(Level)) Post(Level, LogEntryType, ViewerId, Title, Data);
         }
 
         /// <summary>For AppDomain.UnhandledException: logs the exception at Error level.</summary>

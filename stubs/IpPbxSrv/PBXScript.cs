@@ -11,7 +11,6 @@ namespace IpPbxSrv
         // Digit strings of this many digits or fewer are internal extensions and stay as they are.
         public const int MaxExtensionLength = 4;
 
-        public PBXScript() { }
         public PBXScript(string CountryCode, string AreaCode) { this.CountryCode = CountryCode; this.AreaCode = AreaCode; }
 
         // The location the script runs for, e.g. "49" and "30", without prefixes.
@@ -65,7 +64,6 @@ namespace IpPbxSrv
     public class PBXScriptUser
     {
         public PBXScriptUser() { }
-        public PBXScriptUser(string Name) { this.Name = Name; }
         public string Name { get; set; } = "";
     }
 

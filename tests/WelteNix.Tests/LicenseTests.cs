@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -40,18 +42,51 @@ namespace WelteNix.Tests
         {
             Service.Start();
             // Installed is 1.40 QF2.
+            // Each signal runs one pass of the check thread; the first may still run before the
+            // settings thread has read the test's DownloadRoot.
+            bool Checked(Func<bool> Condition)
+            {
+                Globals.UpdateNewVersionThreadEvent.Set();
+                Thread.Sleep(50);
+                return Condition();
+            }
             Service.Listing = Links("v2025 1.40 QF1.zip", "v2025 1.40 QF3.zip", "v2025 1.40 R2.zip", "v2025 1.40 R3.zip", "v2025 1.50.zip");
-            Globals.UpdateNewVersionThreadEvent.Set();
-
-            Assert.True(Service.Eventually(() => LicenseInfo.NewQuickfixAvailable && LicenseInfo.NewMinorVersionAvailable && LicenseInfo.NewMajorVersionAvailable));
+            Assert.True(Service.Eventually(() => Checked(() => LicenseInfo.NewQuickfixAvailable && LicenseInfo.NewMinorVersionAvailable && LicenseInfo.NewMajorVersionAvailable)));
             Assert.Equal("Quickfix 3", LicenseInfo.NewQuickfixDescription);
             Assert.Equal("1.40 R3", LicenseInfo.NewMinorVersionDescription);
             Assert.Equal("1.50", LicenseInfo.NewMajorVersionDescription);
             Assert.EndsWith("/updates/v2025 1.40 R3.zip", LicenseInfo.NewMinorVersionDownloadLink);
 
             Service.Listing = Links("v2025 1.40 QF1.zip", "v2025 1.45.zip");
-            Globals.UpdateNewVersionThreadEvent.Set();
-            Assert.True(Service.Eventually(() => !LicenseInfo.NewQuickfixAvailable && !LicenseInfo.NewMinorVersionAvailable && !LicenseInfo.NewMajorVersionAvailable));
+            Assert.True(Service.Eventually(() => Checked(() => !LicenseInfo.NewQuickfixAvailable && !LicenseInfo.NewMinorVersionAvailable && !LicenseInfo.NewMajorVersionAvailable)));
+        }
+
+        [Fact]
+        public void TheLicensedDirectoryProductIsExtractedBesideTheExeAndRegistered()
+        {
+            Service.Start();
+            var Folder = AppDomain.CurrentDomain.BaseDirectory;
+            // Errors of every channel are copied into the Exceptions trace.
+            int Errors() => Directory.GetFiles(Path.Combine(Folder, "Traces"), "VelvodexMetaExceptions-*.sil")
+                .Sum(Trace => File.ReadLines(Trace).Count(Line => Line.Contains("MetaServices::MetaServerInfo:RegisterFiles")));
+            foreach (var Name in new[] { "MetaServer.exe", "MetaAdmin.exe" })
+                File.Delete(Path.Combine(Folder, Name));
+            var Before = Errors();
+
+            LicenseInfo.EstosLicensedVersion = new Version(6, 0);
+            try
+            {
+                MetaServerInfo.ExtractEstosFiles();
+                MetaServerInfo.RegisterFiles();
+                MetaServerInfo.CreateStartMenuLinks();
+            }
+            finally
+            {
+                LicenseInfo.EstosLicensedVersion = new Version(0, 0);
+            }
+            Assert.True(File.Exists(Path.Combine(Folder, "MetaServer.exe")));
+            Assert.True(File.Exists(Path.Combine(Folder, "MetaAdmin.exe")));
+            Assert.Equal(Before, Errors());
         }
 
         private static string Links(params string[] Files) =>

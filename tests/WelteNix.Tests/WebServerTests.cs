@@ -15,10 +15,11 @@ namespace WelteNix.Tests
     /// </summary>
     public class WebServerTests
     {
-        private static (HttpStatusCode Status, string Body, string Type) Get(string Path, string User = null, string Password = null)
+        private static (HttpStatusCode Status, string Body, string Type) Get(string Path, string User = null, string Password = null, string UserAgent = null)
         {
             Service.Start();
             var Request = (HttpWebRequest)WebRequest.Create($"http://127.0.0.1:{Service.WebPort}/MetaServices/{Path}");
+            Request.UserAgent = UserAgent;
             if (User != null)
                 Request.Headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(User + ":" + Password));
             try
@@ -52,10 +53,14 @@ namespace WelteNix.Tests
             Assert.Equal("NotLicensed", Get("Options/SmartSearch/Javascripts/JSON/SmartSearch_SearchResults.json?SearchKey=Mustermann").Body);
             Assert.Equal("NotLicensed", Get("Options/SmartSearch/Javascripts/JSON/SmartSearch_SearchResults.json?Action=DownloadQRCode&ContactCard=x").Body);
 
-            LicenseInfo.OptionSmartSearchMode = LicenseType.Evaluation;
-            LicenseInfo.IsSmartSearchModuleLicensed = true;
+            LicenseInfo.BaseMode = LicenseType.Standard;
             try
             {
+                // The page's own Set SmartSearch=1 wins over the URL, so the option check stays.
+                Assert.Equal("NotLicensed", Get("Options/SmartSearch/Javascripts/JSON/SmartSearch_SearchResults.json?SearchKey=Muster&SmartSearch=0").Body);
+
+                LicenseInfo.OptionSmartSearchMode = LicenseType.Evaluation;
+                LicenseInfo.IsSmartSearchModuleLicensed = true;
                 var Rows = JArray.Parse(Get("Options/SmartSearch/Javascripts/JSON/SmartSearch_SearchResults.json?SearchKey=Mustermann&SearchType=WebSearchContact&NoCache=1").Body);
                 // Three rows of column names, captions and field types come first.
                 Assert.Equal("displayName", (string)Rows[0]["displayName"]);
@@ -78,13 +83,14 @@ namespace WelteNix.Tests
             }
             finally
             {
+                LicenseInfo.BaseMode = LicenseType.Invalid;
                 LicenseInfo.OptionSmartSearchMode = LicenseType.Invalid;
                 LicenseInfo.IsSmartSearchModuleLicensed = false;
             }
         }
 
         [Fact]
-        public void TemplatesTakeSetValuesUnlessTheUrlGivesThemAndIncludeNamedFiles()
+        public void TemplatesSetValuesOverTheUrlAndIncludeNamedFiles()
         {
             Service.Start();
             var Query = new SerializableDictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { "IsJSON", "0" } };
@@ -92,7 +98,10 @@ namespace WelteNix.Tests
             Assert.Equal("[x][]", HttpServer.ParseTemplate("<%Set A=x%>[<%A%>][<%Unknown%>]", Query, Parameters, out _));
 
             Query = new SerializableDictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { "IsJSON", "0" }, { "A", "url" } };
-            Assert.Equal("[url]", HttpServer.ParseTemplate("<%Set A=x%>[<%A%>]", Query, Parameters, out _));
+            Assert.Equal("[x]", HttpServer.ParseTemplate("<%Set A=x%>[<%A%>]", Query, Parameters, out _));
+            // An empty Set only gives the key its default.
+            Query["A"] = "url";
+            Assert.Equal("[url]", HttpServer.ParseTemplate("<%Set A=%>[<%A%>]", Query, Parameters, out _));
 
             Query = new SerializableDictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { "IsJSON", "0" } };
             Assert.Equal(ErrorInfo.NumberOfErrors().ToString(), HttpServer.ParseTemplate("<%Include:Material_ErrorListCounter.html%>", Query, Parameters, out _).Trim());
@@ -107,30 +116,52 @@ namespace WelteNix.Tests
             Assert.StartsWith("[\"Name\",\"ID\"", Get("Javascripts/JSON/QueueMembers.json?ReturnHeaders=1").Body);
         }
 
-        [Fact]
-        public void WithMembersInTheAdministratorsGroupOnlyTheyGetTheStartPage()
+        /// <summary>
+        /// Runs Checks while Anna Berger (user 11) is the one member of the product's group, which
+        /// turns its authentication on.
+        /// </summary>
+        private static void WithAnnaIn(string GroupName, Func<bool> Enabled, Action Checks)
         {
             Service.Start();
-            Assert.True(Service.Eventually(() => GroupInfo.ContainsGroupName(GroupInfo.SystemAdministrator.Key)));
+            Assert.True(Service.Eventually(() => GroupInfo.ContainsGroupName(GroupName)));
             var Groups = CDSInfo.LibManager.GetGroupEnum();
-            Groups.ExecuteNameFilter(GroupInfo.SystemAdministrator.Key, new SWConfigDataClientLib.Data.OrderByList());
-            var Administrators = Groups.PrimaryCollection.Single();
-            Administrators.MembershipEntryCollection.Add(new MembershipEntry { GroupID = Administrators.GroupID, UserID = 11 });
+            Groups.ExecuteNameFilter(GroupName, new SWConfigDataClientLib.Data.OrderByList());
+            var Group = Groups.PrimaryCollection.Single();
+            Group.MembershipEntryCollection.Add(new MembershipEntry { GroupID = Group.GroupID, UserID = 11 });
             Groups.Update();
             try
             {
-                Assert.True(Service.Eventually(() => SecurityInfo.GlobalAuthenticationEnabled));
+                Assert.True(Service.Eventually(Enabled));
+                Checks();
+            }
+            finally
+            {
+                Group.MembershipEntryCollection.Clear();
+                Groups.Update();
+                Assert.True(Service.Eventually(() => !Enabled()));
+            }
+        }
+
+        [Fact]
+        public void WithMembersInTheAdministratorsGroupOnlyTheyGetTheStartPage()
+        {
+            WithAnnaIn(GroupInfo.SystemAdministrator.Key, () => SecurityInfo.GlobalAuthenticationEnabled, () =>
+            {
                 Assert.Equal(HttpStatusCode.Unauthorized, Get("").Status);
                 Assert.Equal(HttpStatusCode.Unauthorized, Get("", "Anna Berger", "wrong").Status);
                 Assert.Equal(HttpStatusCode.Unauthorized, Get("", "Bernd Kraus", "bernd-5678").Status);
                 Assert.Equal(HttpStatusCode.OK, Get("", "Anna Berger", "anna-1234").Status);
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void AnAppThatNamesItsUserGetsSmartSearchWithoutAPassword()
+        {
+            WithAnnaIn(GroupInfo.SmartSearch.Key, () => SecurityInfo.SmartSearchAuthenticationEnabled, () =>
             {
-                Administrators.MembershipEntryCollection.Clear();
-                Groups.Update();
-                Assert.True(Service.Eventually(() => !SecurityInfo.GlobalAuthenticationEnabled));
-            }
+                Assert.Equal(HttpStatusCode.OK, Get("Options/SmartSearch/?OwnName=Anna%20Berger", UserAgent: "VelvodexIt/13.10").Status);
+                Assert.Equal(HttpStatusCode.Unauthorized, Get("Options/SmartSearch/", UserAgent: "VelvodexIt/13.10").Status);
+            });
         }
     }
 }
