@@ -117,8 +117,8 @@ namespace WelteNix
 			try
 			{
 				// The listener itself answers a protected request without credentials with 401. An app
-				// that names its user with OwnName sends no password: SecurityInfo.CheckAccess decides.
-				var App = (Request.Headers["User-Agent"].ContainsOneOf(".NET", "Teams", "VelvodexIt") || Globals.UserAgentCheckDisabled == 1) && !string.IsNullOrEmpty(HttpUtility.ParseQueryString(Request.Url.Query).Get("OwnName"));
+				// sends no password: SecurityInfo.CheckAccess decides.
+				var App = SecurityInfo.IsAppRequest(Request, HttpUtility.ParseQueryString(Request.Url.Query).Get("OwnName"));
 				return RequiredProfiles(ResourceName(Request.Url)).Length > 0 && !App ? AuthenticationSchemes.Basic : AuthenticationSchemes.Anonymous;
 			}
 			catch (Exception ex)
@@ -238,8 +238,9 @@ namespace WelteNix
 
 		/// <summary>
 		/// Fills a template: includes first, then Set tags into Query (they win over a URL parameter
-		/// of the same name; an empty one only gives the key its default), then HtmlParser.GetPage. A result from GetPage is the whole body; otherwise
-		/// every other tag is replaced by its Query value and Set tags vanish.
+		/// of the same name; an empty one only gives the key its default), then HtmlParser.GetPage.
+		/// A result from GetPage is the whole body; otherwise every other tag is replaced by its
+		/// Query value and Set tags vanish.
 		/// </summary>
 		internal static string ParseTemplate(string Text, SerializableDictionary<string, object> Query, SerializableDictionary<string, string> ParametersQuery, out bool WholeBody)
 		{

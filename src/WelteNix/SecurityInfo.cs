@@ -189,13 +189,22 @@ namespace WelteNix
             return Profiles.Any(Profile => CheckAccessInternal(Context, null, Profile.ToString(),Query,ParametersQuery));
         }
 
+        /// <summary>
+        /// An app (its User-Agent holds ".NET", "Teams" or "VelvodexIt", or any with the check
+        /// disabled) that names its user with OwnName and sends no password.
+        /// </summary>
+        internal static bool IsAppRequest(HttpListenerRequest Request, string OwnName)
+        {
+            return (Request.Headers["User-Agent"].ContainsOneOf(".NET", "Teams", "VelvodexIt") || Globals.UserAgentCheckDisabled == 1) && !(string.IsNullOrEmpty(OwnName));
+        }
+
         private static bool CheckAccessInternal(HttpListenerContext Context, HttpListenerRequest Request, string ProfileName,SerializableDictionary<string, object> Query=null,SerializableDictionary<string, string> ParametersQuery=null)
         {
             Tracing.WebServer.EnterThread(Level.Debug, "MetaServices::SecurityInfo:CheckAccess");
             var RealRequest = Request ?? Context.Request;
 
             string OwnName = HttpUtility.ParseQueryString(RealRequest.Url.Query).Get("OwnName") ?? string.Empty;
-            bool PlatformDetected = (RealRequest.Headers["User-Agent"].ContainsOneOf(".NET", "Teams", "VelvodexIt") || Globals.UserAgentCheckDisabled == 1) && !(string.IsNullOrEmpty(OwnName));
+            bool PlatformDetected = IsAppRequest(RealRequest, OwnName);
 
             // Mono's listener never reports IsAuthenticated; there the identity it attached tells.
             if (RealRequest.IsAuthenticated || (Context?.User?.Identity?.IsAuthenticated ?? false) || PlatformDetected)

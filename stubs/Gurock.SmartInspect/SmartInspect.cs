@@ -88,9 +88,8 @@ namespace Gurock.SmartInspect
         private string ConnectionsText = "";
         private FileConnection[] Files = new FileConnection[0];
 
-        public SmartInspect(string AppName) { this.AppName = AppName; }
+        public SmartInspect(string AppName) { }
 
-        public string AppName { get; set; }
         /// <summary>False (the default) drops every packet.</summary>
         public bool Enabled { get; set; }
         /// <summary>Kept for callers; every method used here names its own level.</summary>

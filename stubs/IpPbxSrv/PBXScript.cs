@@ -63,7 +63,6 @@ namespace IpPbxSrv
 
     public class PBXScriptUser
     {
-        public PBXScriptUser() { }
         public string Name { get; set; } = "";
     }
 
