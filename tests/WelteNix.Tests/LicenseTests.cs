@@ -42,23 +42,17 @@ namespace WelteNix.Tests
         {
             Service.Start();
             // Installed is 1.40 QF2.
-            // Each signal runs one pass of the check thread; the first may still run before the
-            // settings thread has read the test's DownloadRoot.
-            bool Checked(Func<bool> Condition)
-            {
-                Globals.UpdateNewVersionThreadEvent.Set();
-                Thread.Sleep(50);
-                return Condition();
-            }
+            // The check is signalled on each try: the first pass may still run before the settings
+            // thread has read the test's DownloadRoot.
             Service.Listing = Links("v2025 1.40 QF1.zip", "v2025 1.40 QF3.zip", "v2025 1.40 R2.zip", "v2025 1.40 R3.zip", "v2025 1.50.zip");
-            Assert.True(Service.Eventually(() => Checked(() => LicenseInfo.NewQuickfixAvailable && LicenseInfo.NewMinorVersionAvailable && LicenseInfo.NewMajorVersionAvailable)));
+            Assert.True(Service.Eventually(Globals.UpdateNewVersionThreadEvent, () => LicenseInfo.NewQuickfixAvailable && LicenseInfo.NewMinorVersionAvailable && LicenseInfo.NewMajorVersionAvailable));
             Assert.Equal("Quickfix 3", LicenseInfo.NewQuickfixDescription);
             Assert.Equal("1.40 R3", LicenseInfo.NewMinorVersionDescription);
             Assert.Equal("1.50", LicenseInfo.NewMajorVersionDescription);
             Assert.EndsWith("/updates/v2025 1.40 R3.zip", LicenseInfo.NewMinorVersionDownloadLink);
 
             Service.Listing = Links("v2025 1.40 QF1.zip", "v2025 1.45.zip");
-            Assert.True(Service.Eventually(() => Checked(() => !LicenseInfo.NewQuickfixAvailable && !LicenseInfo.NewMinorVersionAvailable && !LicenseInfo.NewMajorVersionAvailable)));
+            Assert.True(Service.Eventually(Globals.UpdateNewVersionThreadEvent, () => !LicenseInfo.NewQuickfixAvailable && !LicenseInfo.NewMinorVersionAvailable && !LicenseInfo.NewMajorVersionAvailable));
         }
 
         [Fact]
@@ -97,14 +91,9 @@ namespace WelteNix.Tests
         {
             Service.Start();
             Globals.LicenseServerRoot = "http://127.0.0.1:" + Service.FreePort();
-            // Each signal runs one pass of the report thread; a report goes out every few passes.
-            bool Reported(bool Failed)
-            {
-                Globals.ReportLicenseDataThreadEvent.Set();
-                Thread.Sleep(50);
-                return ErrorInfo.ErrorList.ContainsKey("ERR:00014") == Failed;
-            }
-            Assert.True(Service.Eventually(() => Reported(true)));
+            // A report goes out every few passes of the report thread.
+            bool Reported(bool Failed) => Service.Eventually(Globals.ReportLicenseDataThreadEvent, () => ErrorInfo.ErrorList.ContainsKey("ERR:00014") == Failed);
+            Assert.True(Reported(true));
 
             var LicenseServer = new HttpListener();
             var Port = Service.FreePort();
@@ -112,7 +101,7 @@ namespace WelteNix.Tests
             LicenseServer.Start();
             ThreadPool.QueueUserWorkItem(State => { var Context = LicenseServer.GetContext(); Context.Response.Close(); });
             Globals.LicenseServerRoot = "http://127.0.0.1:" + Port;
-            Assert.True(Service.Eventually(() => Reported(false)));
+            Assert.True(Reported(false));
             LicenseServer.Close();
         }
     }

@@ -105,5 +105,11 @@ namespace WelteNix.Tests
                 if (Condition()) return true;
             return Condition();
         }
+
+        /// <summary>
+        /// Eventually, signalling a worker thread's event before each try: each signal runs one pass.
+        /// </summary>
+        public static bool Eventually(EventWaitHandle Signal, Func<bool> Condition) =>
+            Eventually(() => { Signal.Set(); Thread.Sleep(50); return Condition(); });
     }
 }
