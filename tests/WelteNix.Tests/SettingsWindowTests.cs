@@ -83,9 +83,18 @@ namespace WelteNix.Tests
         [Fact]
         public void WithoutTheConfigurationKeyTheFieldsAreDisabled()
         {
-            TestRegistry.Delete(TestRegistry.Product);
+            // The tracing thread creates the product's Tracing key every 2 s. When the key is back after
+            // the window has loaded, the window may have read it, so it is opened once more.
+            ConfigWizard Opened;
+            for (var Try = 1; ; Try++)
+            {
+                TestRegistry.Delete(TestRegistry.Product);
+                Opened = OpenWizard();
+                if (Try == 3 || RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(TestRegistry.Product) == null) break;
+                Opened.Dispose();
+            }
 
-            using (var Wizard = OpenWizard())
+            using (var Wizard = Opened)
             {
                 Assert.False(Find<ComboBox>(Wizard, "comboBoxCulture").Enabled);
                 Assert.False(Find<TextBox>(Wizard, "textBoxServiceUsername").Enabled);

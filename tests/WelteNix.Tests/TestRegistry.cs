@@ -32,7 +32,19 @@ namespace WelteNix.Tests
         public static RegistryKey Key(string Path) =>
             RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(Path);
 
-        public static void Delete(string Path) =>
-            RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).DeleteSubKeyTree(Path, false);
+        /// <summary>
+        /// Mono deletes the children first, then the key, and throws when a child has come back in
+        /// between: the tracing thread creates the product's Tracing key on each pass. Then it deletes again.
+        /// </summary>
+        public static void Delete(string Path)
+        {
+            for (var Try = 1; ; Try++)
+                try
+                {
+                    RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).DeleteSubKeyTree(Path, false);
+                    return;
+                }
+                catch (InvalidOperationException) when (Try < 10) { }
+        }
     }
 }
