@@ -90,7 +90,8 @@ namespace WelteNix.Tests
             {
                 TestRegistry.Delete(TestRegistry.Product);
                 Opened = OpenWizard();
-                if (Try == 3 || RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(TestRegistry.Product) == null) break;
+                using (var Product = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(TestRegistry.Product))
+                    if (Try == 3 || Product == null) break;
                 Opened.Dispose();
             }
 
