@@ -35,16 +35,16 @@ namespace Extensions
             string Res;
             try
             {
-                // These settings live on shared static parameters, so every call overwrites them
-                // for all later serializations, including those on other threads.
-                fastJSON.JSON.Parameters.UseExtensions = enableSerializerExtensions;
-                fastJSON.JSON.Parameters.UseFastGuid = enableFastGuid;
-                fastJSON.JSON.Parameters.UseOptimizedDatasetSchema = enableOptimizedDatasetSchema;
-                fastJSON.JSON.Parameters.SerializeNullValues = serializeNullValues;
+                // Each call serializes with its own parameters, so calls on other threads keep theirs.
+                var Parameters = new JSONParameters();
+                Parameters.UseExtensions = enableSerializerExtensions;
+                Parameters.UseFastGuid = enableFastGuid;
+                Parameters.UseOptimizedDatasetSchema = enableOptimizedDatasetSchema;
+                Parameters.SerializeNullValues = serializeNullValues;
                 // With a function name the JSON is wrapped as Name('...'), a call taking the JSON
-                // as a single-quoted string; an empty or null name returns plain JSON. A null
-                // value is serialized as an empty string.
-                Res = !string.IsNullOrEmpty(FunctionName) ? FunctionName + "('" + JSON.ToJSON(value ?? string.Empty) + "')" : JSON.ToJSON(value ?? string.Empty);
+                // as a single-quoted string, its backslashes and apostrophes escaped; an empty or
+                // null name returns plain JSON. A null value is serialized as an empty string.
+                Res = !string.IsNullOrEmpty(FunctionName) ? FunctionName + "('" + JSON.ToJSON(value ?? string.Empty, Parameters).Replace(@"\", @"\\").Replace("'", @"\'") + "')" : JSON.ToJSON(value ?? string.Empty, Parameters);
             }
             catch (NullReferenceException) { Res = string.Empty; }
             catch (ArgumentException) { Res = string.Empty; }

@@ -263,6 +263,7 @@ namespace WelteNix
                     var Check = new List<MembershipEventArgs>();
                     Check.Add(new MembershipEventArgs() { GroupName = SystemAdministrator.Key, Description = SystemAdministrator.Value, Action = GroupAction.Create, Type = GroupType.Special });
                     Check.Add(new MembershipEventArgs() { GroupName = SmartSearch.Key, Description = SmartSearch.Value, Action = GroupAction.Create, Type = GroupType.Special });
+                    Check.Add(new MembershipEventArgs() { GroupName = SmartSearchMobile.Key, Description = SmartSearchMobile.Value, Action = GroupAction.Create, Type = GroupType.Special });
 
                     Groups_Changed(Check);
                 }
@@ -456,6 +457,9 @@ namespace WelteNix
 
                             throw new System.ServiceProcess.TimeoutException("Timeout on getting groups");
                         }
+                        // The name filter has set the handle and is done with it; after a timeout
+                        // above it is left to the abandoned thread.
+                        WaitHandle.Dispose();
 
                         if (!UpdateSuccessful)
                         {

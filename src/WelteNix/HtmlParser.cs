@@ -158,14 +158,18 @@ namespace WelteNix
 					// to int throws, and the exception is rethrown from this method.
 					TypeRow[Column.ColumnName] = (int)Column.ExtendedProperties["Type"];
 				}
-				// Captures the tag name between "<%" and "%>". The same pattern is used both on
-				// the custom fields and on the vCard templates.
-				var LdapSearch = new Regex( @"(?:<%){1}(?<Tagging>[^:=%>\n\r]+|[^=%>\n\r]+)(?:%>){1}", RegexOptions.IgnoreCase);
-				// These two columns are added to the source table after the Clone above.
+				// Captures the tag name between "<%" and "%>"; a tag "Type:Value" also gives the
+				// type before its first colon and the value after it. The same pattern is used
+				// both on the custom fields and on the vCard templates.
+				var LdapSearch = new Regex( @"(?:<%){1}(?<Tagging>[^:=%>\n\r]+|(?<SocialFieldType>[^:=%>\n\r]*):(?<SocialFieldValue>[^=%>\n\r]*))(?:%>){1}", RegexOptions.IgnoreCase);
+				// These two columns are added to the source table after the Clone above, and
+				// contactURL, which may receive the direct web link, to the result table too.
 				if(!SearchResult.Columns.Contains("contactURL"))
 					SearchResult.Columns.Add("contactURL");
 				if(!SearchResult.Columns.Contains("contactURLDescription"))
 					SearchResult.Columns.Add("contactURLDescription");
+				if(!ResultTable.Columns.Contains("contactURL"))
+					ResultTable.Columns.Add("contactURL");
 				foreach(DataRow Row in SearchResult.Rows)
 				{
 					//Füge die Zeile ohne Änderungen ein
@@ -219,7 +223,7 @@ namespace WelteNix
 									Row[ItemType + "Twitter"] = "https://www.twitter.com/search?q=" + FieldValue;
 									break;
 								case "qr":
-									Row[ItemType + "QR"] = "https://www.twitter.com/search?q=" + FieldValue;
+									Row[ItemType + "QR"] = "<a class=\"QR\" href=\"#\" onclick=\"CreateQRCode('" + HttpUtility.UrlEncode(FieldValue) + "', event)\"></a>";
 									break;
 							}
 						}
@@ -799,7 +803,7 @@ namespace WelteNix
 				if (LicenseInfo.NewQuickfixAvailable)
 					Output = "<a id=\"VersionAndUpdates\" href=\"" + LicenseInfo.NewQuickfixDownloadLink + "\" target=\"_blank\" class=\"mdl-navigation__link\">Version: " + MetaServicesVersion.VersionLabel + "<br><span>" + EmbeddedResources.Language.VersionNewQuickfix + ": " + LicenseInfo.NewQuickfixDescription + "</span></a>";
 				else if (LicenseInfo.NewMajorVersionAvailable)
-					Output = "<a id=\"VersionAndUpdates\" href=\"mailto:license@vendor.example?Subject=Update license request[Server name:" + LicenseInfo.InstalledDNSServerName + " | Volume ID:" + LicenseInfo.InstalledVolumeID + " | Product:MetaServices " + MetaServicesVersion.VersionLabel + "]\" target=\"_blank\" class=\"mdl-navigation__link\">Version: " + MetaServicesVersion.VersionLabel + "<br><span>" + EmbeddedResources.Language.VersionNewVersion + ": " + LicenseInfo.NewMajorVersionDescription + "<br>" + EmbeddedResources.Language.VersionNotFree + "<span></a>";
+					Output = "<a id=\"VersionAndUpdates\" href=\"mailto:license@vendor.example?Subject=Update license request[Server name:" + LicenseInfo.InstalledDNSServerName + " | Volume ID:" + LicenseInfo.InstalledVolumeID + " | Product:MetaServices " + MetaServicesVersion.VersionLabel + "]\" target=\"_blank\" class=\"mdl-navigation__link\">Version: " + MetaServicesVersion.VersionLabel + "<br><span>" + EmbeddedResources.Language.VersionNewVersion + ": " + LicenseInfo.NewMajorVersionDescription + "<br>" + EmbeddedResources.Language.VersionNotFree + "</span></a>";
 				else if (LicenseInfo.NewMinorVersionAvailable)
 					Output = "<a id=\"VersionAndUpdates\" href=\"" + LicenseInfo.NewMinorVersionDownloadLink + "\" target=\"_blank\" class=\"mdl-navigation__link\">Version: " + MetaServicesVersion.VersionLabel + "<br><span>" + EmbeddedResources.Language.VersionNewVersion + ": " + LicenseInfo.NewMinorVersionDescription + "<br>" + EmbeddedResources.Language.VersionFree + "</span></a>";
 				else

@@ -116,10 +116,9 @@ namespace WelteNix
 		{
 			try
 			{
-				// The listener itself answers a protected request without credentials with 401. An app
-				// sends no password: SecurityInfo.CheckAccess decides.
-				var App = SecurityInfo.IsAppRequest(Request, HttpUtility.ParseQueryString(Request.Url.Query).Get("OwnName"));
-				return RequiredProfiles(ResourceName(Request.Url)).Length > 0 && !App ? AuthenticationSchemes.Basic : AuthenticationSchemes.Anonymous;
+				// The listener itself answers a protected request without credentials with 401, an
+				// app's too: it sends the password of the user it names.
+				return RequiredProfiles(ResourceName(Request.Url)).Length > 0 ? AuthenticationSchemes.Basic : AuthenticationSchemes.Anonymous;
 			}
 			catch (Exception ex)
 			{

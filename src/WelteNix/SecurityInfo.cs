@@ -191,7 +191,7 @@ namespace WelteNix
 
         /// <summary>
         /// An app (its User-Agent holds ".NET", "Teams" or "VelvodexIt", or any with the check
-        /// disabled) that names its user with OwnName and sends no password.
+        /// disabled) that names its user with OwnName and sends that user's password.
         /// </summary>
         internal static bool IsAppRequest(HttpListenerRequest Request, string OwnName)
         {
@@ -213,7 +213,7 @@ namespace WelteNix
                 {
                     if (!PlatformDetected)
                     {
-                        if (Context.User == null)
+                        if (Context?.User == null)
                         {
                             Tracing.WebServer.LogColored(Level.Message, System.Drawing.Color.DarkRed, "MetaServices::SecurityInfo:CheckAccess:Access denied for unknown user in profile:{0} from IP:{1}:{2}", ProfileName, RealRequest.RemoteEndPoint.Address, RealRequest.RemoteEndPoint.Port);
                             throw new UnauthorizedAccessException();
@@ -226,13 +226,14 @@ namespace WelteNix
                     // Open a reader lock
                     using (new Lock(LockProfiles.GetOrAdd(ProfileName, new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion)), LockType.Reader))
                     {
-                        HttpListenerBasicIdentity BasicIdentity = PlatformDetected ? new HttpListenerBasicIdentity(OwnName, string.Empty) : Context.User?.Identity as HttpListenerBasicIdentity;
+                        HttpListenerBasicIdentity Credentials = Context?.User?.Identity as HttpListenerBasicIdentity;
+                        HttpListenerBasicIdentity BasicIdentity = PlatformDetected ? new HttpListenerBasicIdentity(OwnName, Credentials?.Password ?? string.Empty) : Credentials;
                         if (BasicIdentity != null) Tracing.WebServer.LogObject(Level.Verbose, "MetaServices::SecurityInfo:CheckAccess:Basic identity:" + BasicIdentity.Name, BasicIdentity);
                         Profile Profile;
                         if (BasicIdentity != null && Profiles.TryGetValue(ProfileName, out Profile))
                         {
                             var UserName = PlatformDetected ? BasicIdentity.Name : BasicIdentity.Name.DecodeISO8859();
-                            if (PlatformDetected || VersionWrapper.CheckAccess(Profile, UserName, BasicIdentity.Password))
+                            if (VersionWrapper.CheckAccess(Profile, UserName, BasicIdentity.Password))
                             {
                                 Tracing.WebServer.LogColored(Level.Message, System.Drawing.Color.DarkGreen, "MetaServices::SecurityInfo:CheckAccess:Access granted for user:{0} in profile:{1} from IP:{2}:{3} for {4} seconds using basic authentication", BasicIdentity.Name, ProfileName, RealRequest.RemoteEndPoint.Address, RealRequest.RemoteEndPoint.Port);
                                 if (Query != null)
@@ -250,7 +251,7 @@ namespace WelteNix
                             throw new UnauthorizedAccessException();
                         }
 
-                        var WindowsIdentity = Context.User.Identity as WindowsIdentity;
+                        var WindowsIdentity = Context?.User?.Identity as WindowsIdentity;
                         if (WindowsIdentity != null)
                         {
                             Tracing.WebServer.LogObject(Level.Verbose, "MetaServices::SecurityInfo:CheckAccess:Windows identity:" + WindowsIdentity.Name, WindowsIdentity);

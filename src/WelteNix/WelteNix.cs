@@ -154,11 +154,12 @@ namespace WelteNix
                     Script.OutputTrace("Resolved name: " + Name);
 
                     // The overwrite flag exists only if the searcher put it into the dictionary.
-                    // When it is present and set to 0, the resolved name is logged and not
-                    // applied. Any other value, or no flag at all, replaces the call's name.
+                    // When it is present and set to 0 and the call already has a name, the
+                    // resolved name is logged and not applied. Any other value, or no flag at
+                    // all, replaces the call's name.
                     if ((QueryParameters.ContainsKey("OverwriteNonEmptyCallingPartyName"))
                         && ((int)QueryParameters["OverwriteNonEmptyCallingPartyName"] == 0)
-                        && (Name != String.Empty))
+                        && !String.IsNullOrEmpty(Call.CallingPartyName))
                     {
                         Trace.Tracing.Scripting.LogMessage("MetaServices::ResolveByQuery:Name is already set and cannot be overwritten");
                     }
@@ -179,7 +180,8 @@ namespace WelteNix
                 Trace.Tracing.Scripting.LeaveThread(Level.Verbose, "MetaServices::ResolveNumberEx");
             }
 
-            return 0;
+            // A failed resolution reports no name, as a search without a match does.
+            return 1;
         }
 
         // search in AD with LDAP query
@@ -256,7 +258,8 @@ namespace WelteNix
                 Trace.Tracing.Scripting.LeaveThread(Level.Verbose, "MetaServices::ResolveByQuery");
             }
 
-            return 0;
+            // A failed resolution reports no name, as a search without a match does.
+            return 1;
         }
 
         /// <summary>
@@ -588,10 +591,8 @@ namespace WelteNix
         /// </summary>
         public Int32 LogString(String CallID, String LogEntry)
         {
-            // Color is a property shared by the whole session and is set just before the message
-            // is logged, so each call to this method chooses the color for its own line.
-            Trace.Tracing.Scripting.Color = (LogEntry.StartsWith("   ")) ? Color.LightSkyBlue : Color.DarkBlue;
-            Trace.Tracing.Scripting.LogMessage(CallID + " " + LogEntry);
+            // The color goes with the line itself, so concurrent calls cannot swap colors.
+            Trace.Tracing.Scripting.LogColored(Level.Message, (LogEntry.StartsWith("   ")) ? Color.LightSkyBlue : Color.DarkBlue, CallID + " " + LogEntry);
 
             return 0;
         }
@@ -608,13 +609,14 @@ namespace WelteNix
             Trace.Tracing.Scripting.EnterThread(Level.Verbose, "MetaServices:CreateInstance");
 
             ppvObject = IntPtr.Zero;
+            int Result = 0;
 
             try
             {
                 Trace.Tracing.Scripting.LogString(Level.Verbose, "MetaServices:CreateInstance called", riid.ToString());
 
                 // Aggregation is refused, so any outer object causes the HRESULT below to be
-                // thrown, and it is then caught and logged.
+                // thrown, and it is then caught, logged and returned.
                 if (pUnkOuter != IntPtr.Zero)
                 {
                     Trace.Tracing.Scripting.LogVerbose("MetaServices:No aggregation");
@@ -641,13 +643,13 @@ namespace WelteNix
             catch (Exception e)
             {
                 Trace.Tracing.Scripting.LogException("MetaServices:CreateInstance", e);
+                Result = e.HResult;
             }
 
             Trace.Tracing.Scripting.LeaveThread(Level.Verbose, "MetaServices:CreateInstance");
 
-            // This returns 0 on every path, so a caller has to check ppvObject to know whether an
-            // interface was produced.
-            return 0;
+            // A refused request returns its error HRESULT with ppvObject left zero.
+            return Result;
         }
 
         /// <summary>

@@ -216,7 +216,6 @@ namespace Gurock.SmartInspect
         public string Name { get; }
         /// <summary>Packets below this level are dropped.</summary>
         public Level Level { get; set; } = Level.Debug;
-        public Color Color { get; set; } = Color.Transparent;
 
         private bool On(Level L) => Parent.Enabled && L >= Level;
 

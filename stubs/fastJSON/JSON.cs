@@ -17,9 +17,7 @@ namespace fastJSON
 
     public static class JSON
     {
-        public static JSONParameters Parameters = new JSONParameters();
-
-        public static string ToJSON(object obj)
+        public static string ToJSON(object obj, JSONParameters Parameters)
         {
             return JsonConvert.SerializeObject(obj, new JsonSerializerSettings
             {

@@ -49,11 +49,11 @@ namespace WelteNix.Tests
             Assert.Equal("Clara Diehl", Group("Support")["Members"].ToString());
             Assert.Equal("13, 99", Group("Support")["MemberIDs"].ToString());
 
-            Assert.True(Service.Eventually(() => Groups("valdaNo MetaServices%").PrimaryCollection.Count == 2 && Group(GroupInfo.SmartSearch.Key) != null));
+            Assert.True(Service.Eventually(() => Groups("valdaNo MetaServices%").PrimaryCollection.Count == 3 && Group(GroupInfo.SmartSearchMobile.Key) != null));
             var Again = new MembershipEventArgs { GroupName = GroupInfo.SystemAdministrator.Key, Action = GroupAction.Create, Notifier = new AutoResetEvent(false) };
             GroupInfo.Groups_Changed(Again);
             Assert.True(Again.Notifier.WaitOne(10000));
-            Assert.Equal(2, Groups("valdaNo MetaServices%").PrimaryCollection.Count);
+            Assert.Equal(3, Groups("valdaNo MetaServices%").PrimaryCollection.Count);
         }
 
         [Fact]

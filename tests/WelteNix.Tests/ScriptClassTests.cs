@@ -51,6 +51,7 @@ namespace WelteNix.Tests
         {
             Service.Node("keep", ("LDAPDisplayString", "\"%sn!%\";\"%'Unknown 'number%\""), ("OverwriteNonEmptyCallingPartyName", 0));
             Assert.Equal("Reception", Resolve("keep", "+49 30 1234567", "Reception"));
+            Assert.Equal("Mustermann", Resolve("keep", "+49 30 1234567"));
 
             Service.Node("unknown", ("LDAPDisplayString", "\"%sn!%\";\"%'Unknown 'number%\""));
             Assert.Equal("Unknown +49309999999", Resolve("unknown", "030 9999999"));

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading.Tasks;
+using Extensions;
 using Newtonsoft.Json.Linq;
 using SharedExtensions;
 using SWConfigDataClientLib.Proxies.Groups;
@@ -49,7 +51,8 @@ namespace WelteNix.Tests
         [Fact]
         public void SearchResultsBehindTheLicenceCheckCarryCardLinksAndKeepTheNoMatchRow()
         {
-            Service.Node("Global");
+            // Custom7 holds the business entries, here a Facebook one.
+            Service.Node("Global", ("Custom7", "%'<%Facebook:'mail2'%>'%"));
             Assert.Equal("NotLicensed", Get("Options/SmartSearch/Javascripts/JSON/SmartSearch_SearchResults.json?SearchKey=Mustermann").Body);
             Assert.Equal("NotLicensed", Get("Options/SmartSearch/Javascripts/JSON/SmartSearch_SearchResults.json?Action=DownloadQRCode&ContactCard=x").Body);
 
@@ -68,6 +71,7 @@ namespace WelteNix.Tests
                 Assert.Contains("ContactCard.vcf?Action=DownloadContactvCard", (string)Max["BusinessvCard"]);
                 Assert.Contains("CreateQRCode", (string)Max["BusinessQR"]);
                 Assert.Equal("https://www.google.de/search?q=Max Mustermann", (string)Max["BusinessGoogleSearch"]);
+                Assert.Equal("https://www.facebook.com/search/results/?init=quick&q=max@example.org", (string)Max["BusinessFacebook"]);
                 Assert.Equal("max.mustermann@example.com", (string)Max["BusinessMail"]);
 
                 var NoMatch = JArray.Parse(Get("Options/SmartSearch/Javascripts/JSON/SmartSearch_SearchResults.json?SearchKey=Zzyzx&SearchType=WebSearchContact&NoCache=1").Body);
@@ -116,6 +120,15 @@ namespace WelteNix.Tests
             Assert.StartsWith("[\"Name\",\"ID\"", Get("Javascripts/JSON/QueueMembers.json?ReturnHeaders=1").Body);
         }
 
+        [Fact]
+        public void JsonKeepsEachCallsSettingsAndEscapesTheCallbackString()
+        {
+            // The callback takes the JSON as a single-quoted JavaScript string.
+            Assert.Equal(@"cb('[""O\'Neil \\\\""]')", new[] { @"O'Neil \" }.ToJSON("cb"));
+            Parallel.For(0, 2000, Index =>
+                Assert.Equal(Index % 2 == 0 ? "{\"A\":null}" : "{}", new { A = (string)null }.ToJSON("", false, false, false, Index % 2 == 0)));
+        }
+
         /// <summary>
         /// Runs Checks while Anna Berger (user 11) is the one member of the product's group, which
         /// turns its authentication on.
@@ -155,11 +168,13 @@ namespace WelteNix.Tests
         }
 
         [Fact]
-        public void AnAppThatNamesItsUserGetsSmartSearchWithoutAPassword()
+        public void AnAppThatNamesItsUserNeedsThatUsersPassword()
         {
             WithAnnaIn(GroupInfo.SmartSearch.Key, () => SecurityInfo.SmartSearchAuthenticationEnabled, () =>
             {
-                Assert.Equal(HttpStatusCode.OK, Get("Options/SmartSearch/?OwnName=Anna%20Berger", UserAgent: "VelvodexIt/13.10").Status);
+                Assert.Equal(HttpStatusCode.OK, Get("Options/SmartSearch/?OwnName=Anna%20Berger", "Anna Berger", "anna-1234", "VelvodexIt/13.10").Status);
+                Assert.Equal(HttpStatusCode.Unauthorized, Get("Options/SmartSearch/?OwnName=Anna%20Berger", UserAgent: "VelvodexIt/13.10").Status);
+                Assert.Equal(HttpStatusCode.Unauthorized, Get("Options/SmartSearch/?OwnName=Anna%20Berger", "Bernd Kraus", "bernd-5678", "VelvodexIt/13.10").Status);
                 Assert.Equal(HttpStatusCode.Unauthorized, Get("Options/SmartSearch/", UserAgent: "VelvodexIt/13.10").Status);
             });
         }
