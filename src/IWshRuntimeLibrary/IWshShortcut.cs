@@ -10,6 +10,7 @@ namespace IWshRuntimeLibrary {
     /// <summary>
     /// COM import of the Windows Script Host shortcut interface. The GUID, the DispIds and the
     /// member order have to match the registered type library, so leave them exactly as they are.
+    /// The _VtblGap methods keep the vtable slots of the members not imported here.
     /// </summary>
     [ComImport]
     [Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
@@ -29,6 +30,8 @@ namespace IWshRuntimeLibrary {
             get;
         }
 
+        void _VtblGap1_2();
+
         /// <summary>
         /// Description is the shortcut's tooltip text. Strings cross the COM boundary as BSTRs.
         /// </summary>
@@ -44,6 +47,8 @@ namespace IWshRuntimeLibrary {
             [param: MarshalAs(UnmanagedType.BStr)]
             set;
         }
+
+        void _VtblGap2_5();
 
         /// <summary>
         /// TargetPath is the file or program the shortcut opens.
@@ -61,6 +66,8 @@ namespace IWshRuntimeLibrary {
             set;
         }
 
+        void _VtblGap3_2();
+
         [DispId(1007)]
         string WorkingDirectory {
             [MethodImpl(MethodImplOptions.InternalCall)]
@@ -73,6 +80,8 @@ namespace IWshRuntimeLibrary {
             [param: MarshalAs(UnmanagedType.BStr)]
             set;
         }
+
+        void _VtblGap4_1();
 
         /// <summary>
         /// Save writes the .lnk file to FullName. Property changes are not persisted until Save is

@@ -133,11 +133,18 @@ namespace Trace
             {
                 try
                 {
-                    // Tries a writable key first, then falls back. The SetValue calls below need
-                    // write access, so a key that opens read-only ends in the catch block.
-                    RegistryKey TracingKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Tracing") ??
-                                             RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Tracing", true) ??
-                                             RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Tracing");
+                    // Tries a writable key first, then falls back; without write access the writable
+                    // opens throw. The SetValue calls below need write access, so a key that opens
+                    // read-only ends in the catch block. Both keys are closed after each pass.
+                    using RegistryKey MachineKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+                    RegistryKey WritableKey = null;
+                    try
+                    {
+                        WritableKey = MachineKey.CreateSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Tracing") ??
+                                      MachineKey.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Tracing", true);
+                    }
+                    catch (Exception ex) when (ex is UnauthorizedAccessException || ex is System.Security.SecurityException) { }
+                    using RegistryKey TracingKey = WritableKey ?? MachineKey.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Tracing");
 
                     if (TracingKey != null)
                     {

@@ -358,7 +358,7 @@ namespace WelteNix
                     return RESULT.OK;
                 }
 
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32).OpenSubKey("SOFTWARE\\valdaNo\\Metaservices for VelvodexWare", true);
+                using Microsoft.Win32.RegistryKey key = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32).OpenSubKey("SOFTWARE\\valdaNo\\Metaservices for VelvodexWare", true);
                 if (key != null)
                 {
                     // Reading each value and writing it back makes sure the value exists as a
@@ -399,7 +399,7 @@ namespace WelteNix
                     // Generate MD5 hash from file for later comparison
                     try
                     {
-                        FileStream fooFileStream = File.OpenRead(LocalFile);
+                        using FileStream fooFileStream = File.OpenRead(LocalFile);
                         MD5 fooMD5Hash = new MD5CryptoServiceProvider();
                         byte[] fooMD5HashBytes = fooMD5Hash.ComputeHash(fooFileStream);
                         // BitConverter gives hyphen-separated hex. A 16-byte MD5 becomes "MD5:"
@@ -497,12 +497,14 @@ namespace WelteNix
                 if (fooFileType != string.Empty && fooVelvodexWareFlowType != string.Empty)
                 {
                     // The delete lookup uses the Global scope, not the scope used for uploads.
-                    // Every entry the lookup returns for this flow type is deleted.
+                    // The lookup is by name but can return other entries, so only entries of this
+                    // flow type with the exact, case-sensitive name are deleted.
                     FileListPrimaryCollection foolicalFiles = FilesFacade.GetFileList(fooFileName, SWConfigDataClientLib.Proxies.Files.FileScope.Global, new string[] { fooVelvodexWareFlowType }, 0, false);
                     if (foolicalFiles.Count != 0)
                     {
                         foreach (FileListEntry fileListEntry in foolicalFiles)
-                            FilesFacade.DeleteIpPbxFile(fileListEntry.FileID);
+                            if (fileListEntry.Name == fooFileName)
+                                FilesFacade.DeleteIpPbxFile(fileListEntry.FileID);
 
                         Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:DeleteLocalFile:Deleting " + fooFileType + " file", LocalFile);
                         return RESULT.OK;
@@ -513,12 +515,13 @@ namespace WelteNix
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Trace.Tracing.Default.LogException("MetaServices::CDSInfo:DeleteLocalFile", ex);
             }
 
-            // All exceptions end up here and return NotOK. The queue loop dequeues the delete
-            // anyway.
+            // All exceptions end up here, logged, and return NotOK. The queue loop dequeues the
+            // delete anyway.
             return RESULT.NotOK;
         }
 
@@ -585,12 +588,17 @@ namespace WelteNix
                     catch (Exception) { }
                 }
 
-                // Remove lock file watcher for CallRoutingScripts
+                // Remove the file watchers for CallRoutingScripts and Skins
                 Trace.Tracing.Default.LogMessage("MetaServices::CDSInfo:Destructor:Removing scripts file watchers");
                 if (UploadScriptsFileWatcher != null)
                 {
                     UploadScriptsFileWatcher.Dispose();
                     UploadScriptsFileWatcher = null;
+                }
+                if (UploadSkinsFileWatcher != null)
+                {
+                    UploadSkinsFileWatcher.Dispose();
+                    UploadSkinsFileWatcher = null;
                 }
 
                 Trace.Tracing.Default.LogMessage("QueueController::CDSInfo:Destructor:Clearing UserInfo object");

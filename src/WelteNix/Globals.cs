@@ -245,9 +245,9 @@ namespace WelteNix
 			try
 			{
 				// Zip directory entries have an empty Name and a FullName that ends in a
-				// separator. Those entries only create the folder, and they never reach the byte
-				// overload.
-				if (string.IsNullOrEmpty(ResourceFile.Name)) Directory.CreateDirectory(ResourceFile.FullName);
+				// separator. Those entries only create the folder at LocalFile, and they never
+				// reach the byte overload.
+				if (string.IsNullOrEmpty(ResourceFile.Name)) Directory.CreateDirectory(LocalFile);
 				else ExtractLocalFile(LocalFile, ResourceFile.GetBytes(), Overwrite);
 			}
 			catch (Exception ex)
@@ -343,7 +343,7 @@ namespace WelteNix
 					UserAgentCheckDisabled = (int?)Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\valdaNo\Metaservices for VelvodexWare", "UserAgentCheckDisabled", 0) ?? 0;
 					HandleLocalRequestsAsRemote = (int?)Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\valdaNo\Metaservices for VelvodexWare", "HandleLocalRequestsAsRemote", 0) ?? 0;
 					WebExtensionReplaceStrings = (string[])Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\valdaNo\Metaservices for VelvodexWare", "WebExtensionReplaceStrings", WebExtensionReplaceStrings) ?? WebExtensionReplaceStrings;
-					WebExtensionReplaceExpression = Regex.Escape(string.Join("|", WebExtensionReplaceStrings));
+					WebExtensionReplaceExpression = string.Join("|", WebExtensionReplaceStrings);
 					DownloadRoot = (string)Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\valdaNo\Metaservices for VelvodexWare", "DownloadRoot", DownloadRoot) ?? DownloadRoot;
 					EnableMultiStepResolution = (int?)Registry32.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\valdaNo\Metaservices for VelvodexWare", "EnableMultiStepResolution", 0) ?? 0;
 

@@ -403,7 +403,10 @@ namespace WelteNix
                     // ReSharper restore PossibleNullReferenceException
 
                     foreach (string process in notAvailable)
+                    {
+                        performanceCounter[process].ForEach(Counter => Counter.Dispose());
                         performanceCounter.Remove(process);
+                    }
 
                     Trace.Tracing.WatchDog.LogDataTable(Level.Message,
                         "MetaServices::PerformanceInfo:UpdatePerformanceCounters:Performance counters overview",
@@ -453,9 +456,8 @@ namespace WelteNix
 
                 Trace.Tracing.Default.LogMessage(
                     "MetaServices::PerformanceInfo:Destructor:Removing performance counters from system");
-                // The category deleted here has a different name from the one Init creates.
-                if (PerformanceCounterCategory.Exists("valdaNo Call Queue Controller"))
-                    PerformanceCounterCategory.Delete("valdaNo Call Queue Controller");
+                if (PerformanceCounterCategory.Exists("valdaNo MetaServices"))
+                    PerformanceCounterCategory.Delete("valdaNo MetaServices");
             }
             catch (Exception e)
             {

@@ -40,17 +40,17 @@ namespace WelteNix
             {
                 try
                 {
-                    RegistryKey rk32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
-                    RegistryKey rk = rk32.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare");
+                    using RegistryKey rk32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+                    using RegistryKey rk = rk32.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare");
                     if (rk != null)
                     {
-                        RegistryKey rkDECTSystems = rk32.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Config\DECTUpload", true);
+                        using RegistryKey rkDECTSystems = rk32.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Config\DECTUpload", true);
                         if (rkDECTSystems != null)
                         {
                             DectUploadIntervall = (int?)SharedExtensions.Registry32.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\valdaNo\\Metaservices for VelvodexWare", "DECTUploadInterval", 3600) ?? 3600;
                             foreach (string DectSystem in rkDECTSystems.GetSubKeyNames())
                             {
-                                RegistryKey rkSingleDECTSystem = rkDECTSystems.OpenSubKey(DectSystem);
+                                using RegistryKey rkSingleDECTSystem = rkDECTSystems.OpenSubKey(DectSystem);
                                 if (rkSingleDECTSystem != null)
                                 {
                                     string MachineName = DectSystem;

@@ -71,7 +71,7 @@ namespace WelteNix
           // marshalling, so this call comes first in service mode. A failure is logged with the
           // raw result and startup continues.
           CoInitializeSecurityResult = ComAPI.CoInitializeSecurity(IntPtr.Zero, -1, IntPtr.Zero, IntPtr.Zero, ComAPI.RpcAuthnLevel.Connect, ComAPI.RpcImpLevel.Identify, IntPtr.Zero, ComAPI.EoAuthnCap.NoCustomMarshal | ComAPI.EoAuthnCap.SecureRefs, IntPtr.Zero);
-          if (CoInitializeSecurityResult != 0) Marshal.ThrowExceptionForHR(Marshal.GetHRForLastWin32Error());
+          if (CoInitializeSecurityResult != 0) Marshal.ThrowExceptionForHR(CoInitializeSecurityResult);
         }
         catch (Exception InteropServiceException)
         {
@@ -313,16 +313,15 @@ namespace WelteNix
       /***************************************************************************/
       try
       {
-        RegistryKey OldApplicationConfigurationRegistryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(@"SOFTWARE\valdaNo\Metaservices for VelvodexWare", true);
+        using RegistryKey OldApplicationConfigurationRegistryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(@"SOFTWARE\valdaNo\Metaservices for VelvodexWare", true);
         // The Global node is created even when there is nothing to migrate.
-        RegistryKey NewApplicationConfigurationRegistryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(@"SOFTWARE\valdaNo\Metaservices for VelvodexWare\Config\LDAPNodes\Global");
+        using RegistryKey NewApplicationConfigurationRegistryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(@"SOFTWARE\valdaNo\Metaservices for VelvodexWare\Config\LDAPNodes\Global");
 
         if (OldApplicationConfigurationRegistryKey != null)
         {
           // These casts throw if a value exists with another registry type, and that abandons the
-          // whole migration block. EnableInternalCallProcessing defaults to 0, not -1, so it is
-          // always copied to the new key.
-          int EnableInternalCallProcessing = (int)OldApplicationConfigurationRegistryKey.GetValue("EnableInternalCallProcessing", 0);
+          // whole migration block. A missing value reads as -1 and is not copied.
+          int EnableInternalCallProcessing = (int)OldApplicationConfigurationRegistryKey.GetValue("EnableInternalCallProcessing", -1);
           int EnableResolveAreaCodeAgainstDatabase = (int)OldApplicationConfigurationRegistryKey.GetValue("EnableResolveAreaCodeAgainstDatabase", -1);
           int EnableResolveNumberAgainstMetadirectory = (int)OldApplicationConfigurationRegistryKey.GetValue("EnableResolveNumberAgainstMetadirectory", -1);
           int OverwriteNonEmptyCallingPartyName = (int)OldApplicationConfigurationRegistryKey.GetValue("OverwriteNonEmptyCallingPartyName", -1);

@@ -34,6 +34,11 @@ namespace WelteNix.Tests
             Assert.Null(Product.GetValue("LDAPServer"));
             Assert.Null(Product.GetValue("SearchBaseStage1"));
             Assert.NotNull(TestRegistry.Key(TestRegistry.Product + @"\Tracing"));
+
+            // A later start finds nothing to migrate and keeps what was set since.
+            Global.SetValue("EnableInternalCallProcessing", 1, RegistryValueKind.DWord);
+            Migrate();
+            Assert.Equal(1, TestRegistry.Key(TestRegistry.Product + @"\Config\LDAPNodes\Global").GetValue("EnableInternalCallProcessing"));
         }
 
         [Fact]

@@ -77,6 +77,11 @@ namespace WelteNix.Tests
                 Assert.Equal(new[] { "Node", "localhost", "valdanoserver", "390", "Anonymous" }, NodeEditorShown(Find<Button>(Wizard, "buttonLDAPNodeAdd").PerformClick));
                 Find<Button>(Wizard, "buttonLDAPNodeRemove").PerformClick();
                 Assert.Empty(Find<ListView>(Wizard, "listViewLDAPSearchNodes").Items);
+
+                Find<Button>(Wizard, "buttonNext").PerformClick();
+                Find<Button>(Wizard, "buttonNext").PerformClick();
+                Assert.True(Find<Panel>(Wizard, "panelWizard5").Visible);
+                Assert.Equal(System.Drawing.Point.Empty, Find<Panel>(Wizard, "panelWizard5").Location);
             }
         }
 

@@ -56,6 +56,9 @@ namespace WelteNix.GUI
             panelWizard4.Location = new System.Drawing.Point(0, 0);
             panelWizard4.Size = new System.Drawing.Size(513, 337);
 
+            panelWizard5.Location = new System.Drawing.Point(0, 0);
+            panelWizard5.Size = new System.Drawing.Size(513, 337);
+
             panelButtons.Location = new System.Drawing.Point(344, 414);
             // Settings load before the first page is selected, so page 1 already holds the
             // registry values when it appears.
@@ -176,12 +179,12 @@ namespace WelteNix.GUI
             {
                 Trace.Tracing.GUI.LogMessage("MetaServices::ConfigWizard:LoadSettings:Reading information from registry");
                 // now get values from registry
-                RegistryKey regBaseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+                using RegistryKey regBaseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 string configRegPath = @"SOFTWARE\valdaNo\MetaServices for VelvodexWare";
                 // Opening writable needs write access to the key. Without it OpenSubKey throws,
                 // the catch below logs the error, and no settings are shown.
-                RegistryKey MetaServicesRegKey = regBaseKey.OpenSubKey(configRegPath, true);
-                RegistryKey ServiceRegKey = regBaseKey.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\IpPbxSrv");
+                using RegistryKey MetaServicesRegKey = regBaseKey.OpenSubKey(configRegPath, true);
+                using RegistryKey ServiceRegKey = regBaseKey.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\IpPbxSrv");
                 if (MetaServicesRegKey != null)
                 {
                     Trace.Tracing.GUI.LogMessage("MetaServices::ConfigWizard:LoadSettings:Reading basic information from registry");
@@ -207,7 +210,7 @@ namespace WelteNix.GUI
                     Trace.Tracing.GUI.LogMessage("MetaServices::ConfigWizard:LoadSettings:Reading LDAP nodes from registry");
                     // Each subkey under LDAPNodes is one search node, and the subkey name is the
                     // node name.
-                    RegistryKey regKeyLDAPNodes = regBaseKey.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Config\LDAPNodes", true);
+                    using RegistryKey regKeyLDAPNodes = regBaseKey.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Config\LDAPNodes", true);
                     if (regKeyLDAPNodes != null)
                     {
                         // get subkeys
@@ -215,7 +218,7 @@ namespace WelteNix.GUI
                         foreach (String ldapNode in ldapNodes)
                         {
                             Trace.Tracing.GUI.LogString(Gurock.SmartInspect.Level.Message, "MetaServices::ConfigWizard:LoadSettings:LDAP node", ldapNode);
-                            RegistryKey subKey = regKeyLDAPNodes.OpenSubKey(ldapNode);
+                            using RegistryKey subKey = regKeyLDAPNodes.OpenSubKey(ldapNode);
                             if (subKey != null)
                             {
                                 // The (int) casts require DWORD values. Enum.Parse is
@@ -381,7 +384,7 @@ namespace WelteNix.GUI
             // Safe to index because the button is enabled only while exactly one row is selected.
             // The Tag was set when the row was loaded.
             Model.LDAPSettingsEx ldapSettings = ((Model.LDAPSettingsEx)listViewLDAPSearchNodes.SelectedItems[0].Tag);
-            LDAPNodeEditor nodeEditor = new LDAPNodeEditor();
+            using LDAPNodeEditor nodeEditor = new LDAPNodeEditor();
             nodeEditor.comboBoxLDAPSearchNode.Text = ldapSettings.LDAPNode;
             nodeEditor.textBoxLDAPServer.Text = ldapSettings.LDAPServer;
             nodeEditor.comboBoxLDAPDC.Text = ldapSettings.LDAPDC;
@@ -406,7 +409,7 @@ namespace WelteNix.GUI
         private void buttonLDAPNodeAdd_Click(object sender, EventArgs e)
         {
             Model.LDAPSettingsEx ldapSettings = new Model.LDAPSettingsEx();
-            LDAPNodeEditor nodeEditor = new LDAPNodeEditor();
+            using LDAPNodeEditor nodeEditor = new LDAPNodeEditor();
             nodeEditor.comboBoxLDAPSearchNode.Text = ldapSettings.LDAPNode;
             nodeEditor.textBoxLDAPServer.Text = ldapSettings.LDAPServer;
             nodeEditor.comboBoxLDAPDC.Text = ldapSettings.LDAPDC;
