@@ -358,7 +358,7 @@ namespace WelteNix
                     return RESULT.OK;
                 }
 
-                using Microsoft.Win32.RegistryKey key = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32).OpenSubKey("SOFTWARE\\valdaNo\\Metaservices for VelvodexWare", true);
+                Microsoft.Win32.RegistryKey key = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32).OpenSubKey("SOFTWARE\\valdaNo\\Metaservices for VelvodexWare", true);
                 if (key != null)
                 {
                     // Reading each value and writing it back makes sure the value exists as a

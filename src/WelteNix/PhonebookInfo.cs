@@ -41,7 +41,7 @@ namespace WelteNix
                 try
                 {
                     using RegistryKey rk32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
-                    using RegistryKey rk = rk32.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare");
+                    RegistryKey rk = rk32.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare");
                     if (rk != null)
                     {
                         using RegistryKey rkDECTSystems = rk32.OpenSubKey(@"SOFTWARE\valdaNo\MetaServices for VelvodexWare\Config\DECTUpload", true);

@@ -313,9 +313,10 @@ namespace WelteNix
       /***************************************************************************/
       try
       {
-        using RegistryKey OldApplicationConfigurationRegistryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(@"SOFTWARE\valdaNo\Metaservices for VelvodexWare", true);
+        using RegistryKey MachineKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+        using RegistryKey OldApplicationConfigurationRegistryKey = MachineKey.OpenSubKey(@"SOFTWARE\valdaNo\Metaservices for VelvodexWare", true);
         // The Global node is created even when there is nothing to migrate.
-        using RegistryKey NewApplicationConfigurationRegistryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(@"SOFTWARE\valdaNo\Metaservices for VelvodexWare\Config\LDAPNodes\Global");
+        using RegistryKey NewApplicationConfigurationRegistryKey = MachineKey.CreateSubKey(@"SOFTWARE\valdaNo\Metaservices for VelvodexWare\Config\LDAPNodes\Global");
 
         if (OldApplicationConfigurationRegistryKey != null)
         {

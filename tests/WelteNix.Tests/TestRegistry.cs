@@ -34,7 +34,9 @@ namespace WelteNix.Tests
 
         /// <summary>
         /// Mono deletes the children first, then the key, and throws when a child has come back in
-        /// between: the tracing thread creates the product's Tracing key on each pass. Then it deletes again.
+        /// between: the tracing thread creates the product's Tracing key on each pass. It throws too
+        /// when a service thread closes its own key of a path the delete has open: Mono keeps one
+        /// handle per path. Then it deletes again.
         /// </summary>
         public static void Delete(string Path)
         {
@@ -44,7 +46,7 @@ namespace WelteNix.Tests
                     RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).DeleteSubKeyTree(Path, false);
                     return;
                 }
-                catch (InvalidOperationException) when (Try < 10) { }
+                catch (Exception ex) when ((ex is InvalidOperationException || ex is IOException) && Try < 10) { }
         }
     }
 }
