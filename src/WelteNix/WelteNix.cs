@@ -620,13 +620,13 @@ namespace WelteNix
                 if (pUnkOuter != IntPtr.Zero)
                 {
                     Trace.Tracing.Scripting.LogVerbose("MetaServices:No aggregation");
-                    Marshal.ThrowExceptionForHR(-2147221232);
+                    Marshal.ThrowExceptionForHR(ComAPI.CLASS_E_NOAGGREGATION);
                 }
 
                 // Only these two interface ids are accepted. For any other id, ppvObject stays
                 // zero.
                 if (riid == new Guid("D3BDEFDF-7518-4512-8845-F41E8D122D95") ||
-                    riid == new Guid("00000000-0000-0000-C000-000000000046"))
+                    riid == new Guid(ComAPI.guidIUnknown))
                 {
                     Trace.Tracing.Scripting.LogVerbose("MetaServices:Calling GetComInterfaceForObject");
                     // Each call creates a new MetaservicesClass. No instance is shared between
@@ -637,7 +637,7 @@ namespace WelteNix
                 else
                 {
                     Trace.Tracing.Scripting.LogVerbose("MetaServices:No Interface");
-                    Marshal.ThrowExceptionForHR(-2147467262);
+                    Marshal.ThrowExceptionForHR(ComAPI.E_NOINTERFACE);
                 }
             }
             catch (Exception e)
