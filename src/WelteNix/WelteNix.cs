@@ -296,9 +296,7 @@ namespace WelteNix
                 LDAPSearcher Searcher = new LDAPSearcher(LDAPSearchBase, QueryParameters, true);
                 // SearchKey is empty and not used afterwards. The real query travels in
                 // QueryParameters under the SearchKey key.
-                object returnObj = Searcher.GetSearchResultsEx(ref SearchKey, typeof(DataTable));
-
-                DataTable returnTable = (DataTable)returnObj;
+                DataTable returnTable = (DataTable)Searcher.GetSearchResultsEx(ref SearchKey, typeof(DataTable));
 
                 Trace.Tracing.Scripting.LogDataTable(Level.Message, "Metaservices::GetLDAPAttributes:Search result", returnTable);
                 Trace.Tracing.Scripting.LogInt(Level.Message, "Metaservices::GetLDAPAttributes:Rows", returnTable.Rows.Count);
@@ -391,9 +389,7 @@ namespace WelteNix
 
                 // search for a match
                 LDAPSearcher Searcher = new LDAPSearcher(SearchNode, QueryParameters, true);
-                object returnObj = Searcher.GetSearchResultsEx(ref SearchKey, typeof(DataTable));
-
-                DataTable returnTable = (DataTable)returnObj;
+                DataTable returnTable = (DataTable)Searcher.GetSearchResultsEx(ref SearchKey, typeof(DataTable));
 
                 Trace.Tracing.Scripting.LogDataTable(Level.Message, "Metaservices::GetLDAPAttributesEx:Search result", returnTable);
                 Trace.Tracing.Scripting.LogInt(Level.Message, "Metaservices::GetLDAPAttributesEx:Rows", returnTable.Rows.Count);
