@@ -274,7 +274,7 @@ namespace WelteNix
 
             try
             {
-                string SearchKey = string.Empty;
+                string Name = string.Empty;
 
                 SerializableDictionary<String, Object> QueryParameters = new SerializableDictionary<String, Object>(StringComparer.OrdinalIgnoreCase)
                 {
@@ -294,9 +294,9 @@ namespace WelteNix
 
                 // search for a match
                 LDAPSearcher Searcher = new LDAPSearcher(LDAPSearchBase, QueryParameters, true);
-                // SearchKey is empty and not used afterwards. The real query travels in
+                // Name receives the found name and is not used afterwards. The query travels in
                 // QueryParameters under the SearchKey key.
-                DataTable returnTable = (DataTable)Searcher.GetSearchResultsEx(ref SearchKey, typeof(DataTable));
+                DataTable returnTable = (DataTable)Searcher.GetSearchResultsEx(ref Name, typeof(DataTable));
 
                 Trace.Tracing.Scripting.LogDataTable(Level.Message, "Metaservices::GetLDAPAttributes:Search result", returnTable);
                 Trace.Tracing.Scripting.LogInt(Level.Message, "Metaservices::GetLDAPAttributes:Rows", returnTable.Rows.Count);
@@ -376,7 +376,7 @@ namespace WelteNix
 
             try
             {
-                string SearchKey = string.Empty;
+                string Name = string.Empty;
 
                 SerializableDictionary<String, Object> QueryParameters = new SerializableDictionary<String, Object>(StringComparer.OrdinalIgnoreCase)
                 {
@@ -389,7 +389,7 @@ namespace WelteNix
 
                 // search for a match
                 LDAPSearcher Searcher = new LDAPSearcher(SearchNode, QueryParameters, true);
-                DataTable returnTable = (DataTable)Searcher.GetSearchResultsEx(ref SearchKey, typeof(DataTable));
+                DataTable returnTable = (DataTable)Searcher.GetSearchResultsEx(ref Name, typeof(DataTable));
 
                 Trace.Tracing.Scripting.LogDataTable(Level.Message, "Metaservices::GetLDAPAttributesEx:Search result", returnTable);
                 Trace.Tracing.Scripting.LogInt(Level.Message, "Metaservices::GetLDAPAttributesEx:Rows", returnTable.Rows.Count);
