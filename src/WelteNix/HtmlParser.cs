@@ -161,7 +161,7 @@ namespace WelteNix
 				// Captures the tag name between "<%" and "%>"; a tag "Type:Value" also gives the
 				// type before its first colon and the value after it. The same pattern is used
 				// both on the custom fields and on the vCard templates.
-				var LdapSearch = new Regex( @"(?:<%){1}(?<Tagging>[^:=%>\n\r]+|(?<SocialFieldType>[^:=%>\n\r]*):(?<SocialFieldValue>[^=%>\n\r]*))(?:%>){1}", RegexOptions.IgnoreCase);
+				var TagPattern = new Regex( @"(?:<%){1}(?<Tagging>[^:=%>\n\r]+|(?<SocialFieldType>[^:=%>\n\r]*):(?<SocialFieldValue>[^=%>\n\r]*))(?:%>){1}", RegexOptions.IgnoreCase);
 				// These two columns are added to the source table after the Clone above, and
 				// contactURL, which may receive the direct web link, to the result table too.
 				if(!SearchResult.Columns.Contains("contactURL"))
@@ -208,7 +208,7 @@ namespace WelteNix
 						var Fields = vCardString.Split(new char[] { '|' });
 						foreach(var Field in Fields)
 						{
-							var FieldMatch = LdapSearch.Match(Field);
+							var FieldMatch = TagPattern.Match(Field);
 							var FieldType = FieldMatch.Groups["SocialFieldType"].Value;
 							var FieldValue = FieldMatch.Groups["SocialFieldValue"].Value;
 							switch(FieldType.ToLower())
@@ -256,7 +256,7 @@ namespace WelteNix
 							vCard = EmbeddedResources.ResourceFilesData.vCardOther;
 						// Each tag in the template that matches a column is replaced with that
 						// row's value. Tags with no matching column stay in the text.
-						foreach(Match vCardMatch in LdapSearch.Matches(vCard))
+						foreach(Match vCardMatch in TagPattern.Matches(vCard))
 						{
 							var vCardTag = vCardMatch.Groups["Tagging"].Value;
 							if(!SearchResult.Columns.Contains(vCardTag))
