@@ -187,12 +187,12 @@ namespace WelteNix
 					var Found = false;
 					// Custom7, Custom8 and Custom9 hold the Business, Private and Other entries,
 					// in that order. The switch below maps them to the column prefix.
-					for(int Settings = 7; Settings < 10; Settings++)
+					for(int CustomField = 7; CustomField < 10; CustomField++)
 					{
-						var vCardString = Row["Custom" + Settings.ToString()].ToString();
+						var vCardString = Row["Custom" + CustomField.ToString()].ToString();
 						var ItemType = string.Empty;
 						//ItemType zuweisen
-						switch(Settings)
+						switch(CustomField)
 						{
 							case 7:
 								ItemType = "Business";
@@ -229,9 +229,9 @@ namespace WelteNix
 						}
 						//is Found true ?
 						var DisplayName = string.Empty;
-						// Once a name has been found, Found stays true. For the later settings
+						// Once a name has been found, Found stays true. For the later custom fields
 						// DisplayName then stays empty, so the name-based links are filled only
-						// for the first setting that produced a name.
+						// for the first custom field that produced a name.
 						if(!Found)
 						{
 							// Name priority: display name, then "given name plus surname" when
@@ -248,11 +248,11 @@ namespace WelteNix
 						//V-Card aktualisieren
 						var vCard=string.Empty;
 						var vCardInformation = false;
-						if(Settings==7)
+						if(CustomField==7)
 							vCard = EmbeddedResources.ResourceFilesData.vCardBusiness;
-						else if(Settings==8)
+						else if(CustomField==8)
 							vCard = EmbeddedResources.ResourceFilesData.vCardPrivate;
-						else if(Settings==9)
+						else if(CustomField==9)
 							vCard = EmbeddedResources.ResourceFilesData.vCardOther;
 						// Each tag in the template that matches a column is replaced with that
 						// row's value. Tags with no matching column stay in the text.
@@ -284,13 +284,13 @@ namespace WelteNix
 							Row[ItemType + "Twitter"] = "https://www.twitter.com/search?q=" + DisplayName;
 						if(!string.IsNullOrEmpty(DisplayName))
 							Row[ItemType + "GoogleSearch"] = "https://www.google.de/search?q=" + DisplayName;
-						// Each setting takes its own mail column: Business uses mail, Private uses
+						// Each custom field takes its own mail column: Business uses mail, Private uses
 						// mail2 and Other uses mail3.
-						if(Settings==7 && !string.IsNullOrEmpty(Row["mail"].ToString()))
+						if(CustomField==7 && !string.IsNullOrEmpty(Row["mail"].ToString()))
 							Row[ItemType + "Mail"] = Row["mail"];
-						if(Settings==8 && !string.IsNullOrEmpty(Row["mail2"].ToString()))
+						if(CustomField==8 && !string.IsNullOrEmpty(Row["mail2"].ToString()))
 							Row[ItemType + "Mail"] = Row["mail2"];
-						if(Settings==9 && !string.IsNullOrEmpty(Row["mail3"].ToString()))
+						if(CustomField==9 && !string.IsNullOrEmpty(Row["mail3"].ToString()))
 							Row[ItemType + "Mail"] = Row["mail3"];
 					}
 					// When a description exists without a URL, the direct web link is moved into
