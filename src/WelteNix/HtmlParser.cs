@@ -57,9 +57,9 @@ namespace WelteNix
 			Tracing.WebServer.LogText(Level.Message, "MetaServices::WebServer:ActionDownloadQRCode:Contact card", ObjectResult.ToString());
 			// Uses error correction level L. An input that cannot be encoded returns an empty
 			// string rather than an image.
-			var QRCode = new global::Gma.QrCodeNet.Encoding.QrEncoder(global::Gma.QrCodeNet.Encoding.ErrorCorrectionLevel.L);
+			var QREncoder = new global::Gma.QrCodeNet.Encoding.QrEncoder(global::Gma.QrCodeNet.Encoding.ErrorCorrectionLevel.L);
 			global::Gma.QrCodeNet.Encoding.QrCode QRCodeObject;
-			if(!QRCode.TryEncode(ObjectResult.ToString(), out QRCodeObject))
+			if(!QREncoder.TryEncode(ObjectResult.ToString(), out QRCodeObject))
 				return string.Empty;
 			//Renderer erzeugen
 			var QRCodeSize = new global::Gma.QrCodeNet.Encoding.Windows.Render.FixedCodeSize(230,global::Gma.QrCodeNet.Encoding.Windows.Render.QuietZoneModules.Two);
