@@ -311,7 +311,7 @@ namespace WelteNix
 						{
 							PhotoStream = new MemoryStream(PhotoData);
 							//Bild eintragen
-							Row["jpegPhoto"]=@"<img class=""ContactImage"" src=""data:image/jpeg;base64," + Convert.ToBase64String((byte[])Row["jpegPhoto"]) + @""">";
+							Row["jpegPhoto"]=@"<img class=""ContactImage"" src=""data:image/jpeg;base64," + Convert.ToBase64String(PhotoData) + @""">";
 						}
 					}
 					catch(Exception E)
