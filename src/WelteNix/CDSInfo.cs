@@ -216,57 +216,57 @@ namespace WelteNix
                             // The head event is peeked, not dequeued, so a file that is still
                             // locked stays first and is retried. Later events wait behind it,
                             // which keeps changes in order.
-                            FileSystemEventArgs fooFileSystemEventArgs = UploadChangedFilesQueue.Peek();
-                            Trace.Tracing.Default.LogObject(Level.Verbose, "MetaServices::CDSInfo:UploadFiles:File changed event arguments", fooFileSystemEventArgs);
-                            if (fooFileSystemEventArgs.ChangeType == WatcherChangeTypes.Changed || fooFileSystemEventArgs.ChangeType == WatcherChangeTypes.Created)
+                            FileSystemEventArgs ChangeEvent = UploadChangedFilesQueue.Peek();
+                            Trace.Tracing.Default.LogObject(Level.Verbose, "MetaServices::CDSInfo:UploadFiles:File changed event arguments", ChangeEvent);
+                            if (ChangeEvent.ChangeType == WatcherChangeTypes.Changed || ChangeEvent.ChangeType == WatcherChangeTypes.Created)
                             {
                                 // Only NotSuccessful, meaning the file is in use, keeps the event
                                 // queued. OK and NotFound both drop it.
-                                if (UploadLocalFile(fooFileSystemEventArgs.FullPath) != RESULT.NotSuccessful)
+                                if (UploadLocalFile(ChangeEvent.FullPath) != RESULT.NotSuccessful)
                                     UploadChangedFilesQueue.Dequeue();
                                 else
                                     if (Globals.UploadFilesThreadEvent.WaitOrExit(1000))
                                     return;                             // File is being used... wait and try again
                             }
-                            else if (fooFileSystemEventArgs.ChangeType == WatcherChangeTypes.Deleted)
+                            else if (ChangeEvent.ChangeType == WatcherChangeTypes.Deleted)
                             {
                                 // A delete is dequeued whatever the result, so a failed server
                                 // delete is not retried.
-                                DeleteLocalFile(fooFileSystemEventArgs.FullPath);
+                                DeleteLocalFile(ChangeEvent.FullPath);
                                 UploadChangedFilesQueue.Dequeue();
                             }
-                            Trace.Tracing.Default.LogCollection(Level.Verbose, "MetaServices::CDSInfo:UploadFiles:Files in folder", Directory.GetFiles(Directory.GetParent(fooFileSystemEventArgs.FullPath).FullName));
+                            Trace.Tracing.Default.LogCollection(Level.Verbose, "MetaServices::CDSInfo:UploadFiles:Files in folder", Directory.GetFiles(Directory.GetParent(ChangeEvent.FullPath).FullName));
                         }
 
                         // Process queued renamed events
                         while (UploadRenamedFilesQueue.Count != 0)
                         {
-                            RenamedEventArgs fooRenamedEventArgs = UploadRenamedFilesQueue.Peek();
-                            Trace.Tracing.Default.LogObject(Level.Verbose, "MetaServices::CDSInfo:UploadFiles:File renamed event arguments", fooRenamedEventArgs);
-                            if (fooRenamedEventArgs.ChangeType == WatcherChangeTypes.Renamed)
+                            RenamedEventArgs RenameEvent = UploadRenamedFilesQueue.Peek();
+                            Trace.Tracing.Default.LogObject(Level.Verbose, "MetaServices::CDSInfo:UploadFiles:File renamed event arguments", RenameEvent);
+                            if (RenameEvent.ChangeType == WatcherChangeTypes.Renamed)
                             {
                                 // The old name is removed from the server before the new name is
                                 // uploaded. If the upload has to be retried, this delete runs
                                 // again on the next attempt.
-                                DeleteLocalFile(fooRenamedEventArgs.OldFullPath);
-                                if (UploadLocalFile(fooRenamedEventArgs.FullPath) != RESULT.NotSuccessful)
+                                DeleteLocalFile(RenameEvent.OldFullPath);
+                                if (UploadLocalFile(RenameEvent.FullPath) != RESULT.NotSuccessful)
                                     UploadRenamedFilesQueue.Dequeue();
                                 else
                                     if (Globals.UploadFilesThreadEvent.WaitOrExit(1000))
                                     return;                             // File is being used... wait and try again
                             }
-                            Trace.Tracing.Default.LogCollection(Level.Verbose, "MetaServices::CDSInfo:UploadFiles:Files in folder", Directory.GetFiles(Directory.GetParent(fooRenamedEventArgs.FullPath).FullName));
+                            Trace.Tracing.Default.LogCollection(Level.Verbose, "MetaServices::CDSInfo:UploadFiles:Files in folder", Directory.GetFiles(Directory.GetParent(RenameEvent.FullPath).FullName));
                         }
 
                         // Upload all script scripts found in local script directory
                         if (UploadScriptsFileWatcher == null)
                         {
-                            foreach (string fooFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.rse"))
-                                UploadLocalFile(fooFile);
-                            foreach (string fooFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.ase"))
-                                UploadLocalFile(fooFile);
-                            foreach (string fooFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.vbs"))
-                                UploadLocalFile(fooFile);
+                            foreach (string LocalFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.rse"))
+                                UploadLocalFile(LocalFile);
+                            foreach (string LocalFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.ase"))
+                                UploadLocalFile(LocalFile);
+                            foreach (string LocalFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "*.vbs"))
+                                UploadLocalFile(LocalFile);
 
                             // Create local script file watcher
                             UploadScriptsFileWatcher = new FileSystemWatcher();
@@ -295,8 +295,8 @@ namespace WelteNix
                             // skin watcher is created even when the bulk upload is disabled.
                             if ((int)(Registry32.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\valdaNo\\Metaservices for VelvodexWare", "SkinUploadDisabled", 0) ?? 0) == 0)
                             {
-                                foreach (string fooFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins"), "*.cab"))
-                                    UploadLocalFile(fooFile);
+                                foreach (string LocalFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins"), "*.cab"))
+                                    UploadLocalFile(LocalFile);
                             }
 
                             // Create local skin file watcher
@@ -342,13 +342,13 @@ namespace WelteNix
                 if (!File.Exists(LocalFile))
                     return RESULT.NotFound;
 
-                string fooFileName = Path.GetFileName(LocalFile);
-                string fooFileHash = string.Empty;
-                string fooFileType = string.Empty;
-                string fooVelvodexWareFlowType = string.Empty;
-                bool fooFileServerType = true;
-                bool fooUpload = false;
-                bool fooExists = false;
+                string FileName = Path.GetFileName(LocalFile);
+                string FileHash = string.Empty;
+                string FileType = string.Empty;
+                string VelvodexWareFlowType = string.Empty;
+                bool ServerScope = true;
+                bool Upload = false;
+                bool Exists = false;
 
                 // Empty files return OK without uploading, so their event is dropped rather than
                 // retried. A later write that gives the file content raises a new event.
@@ -366,12 +366,12 @@ namespace WelteNix
                     // prefix.
                     int SkinUploadDisabled = int.Parse(key.GetValue("PreProcessingUploadDisabled", 0).ToString());
                     key.SetValue("PreProcessingUploadDisabled", SkinUploadDisabled, Microsoft.Win32.RegistryValueKind.DWord);
-                    if (SkinUploadDisabled == 1 && fooFileName.StartsWith("rulePreProcessing.", StringComparison.OrdinalIgnoreCase))
+                    if (SkinUploadDisabled == 1 && FileName.StartsWith("rulePreProcessing.", StringComparison.OrdinalIgnoreCase))
                         return RESULT.OK;
 
                     int actionPreProcessingCustom = int.Parse(key.GetValue("PreProcessingCustomUploadDisabled", 0).ToString());
                     key.SetValue("PreProcessingCustomUploadDisabled", actionPreProcessingCustom, Microsoft.Win32.RegistryValueKind.DWord);
-                    if (actionPreProcessingCustom == 1 && fooFileName.StartsWith("actionPreProcessingCustom.", StringComparison.OrdinalIgnoreCase))
+                    if (actionPreProcessingCustom == 1 && FileName.StartsWith("actionPreProcessingCustom.", StringComparison.OrdinalIgnoreCase))
                         return RESULT.OK;
                 }
 
@@ -381,32 +381,32 @@ namespace WelteNix
                 switch (Directory.GetParent(LocalFile).Name)
                 {
                     case "Scripts":
-                        fooFileType = "call routing";
-                        fooVelvodexWareFlowType = "CallRoutingScripts";
+                        FileType = "call routing";
+                        VelvodexWareFlowType = "CallRoutingScripts";
                         break;
                     case "Soundfiles":
-                        fooFileType = "announcement";
-                        fooVelvodexWareFlowType = "Announcements";
+                        FileType = "announcement";
+                        VelvodexWareFlowType = "Announcements";
                         break;
                     case "Skins":
-                        fooFileType = "skin";
-                        fooVelvodexWareFlowType = "Skins";
+                        FileType = "skin";
+                        VelvodexWareFlowType = "Skins";
                         break;
                 }
 
-                if (fooFileType != string.Empty && fooVelvodexWareFlowType != string.Empty)
+                if (FileType != string.Empty && VelvodexWareFlowType != string.Empty)
                 {
                     // Generate MD5 hash from file for later comparison
                     try
                     {
-                        using FileStream fooFileStream = File.OpenRead(LocalFile);
-                        MD5 fooMD5Hash = new MD5CryptoServiceProvider();
-                        byte[] fooMD5HashBytes = fooMD5Hash.ComputeHash(fooFileStream);
+                        using FileStream FileContent = File.OpenRead(LocalFile);
+                        MD5 Hash = new MD5CryptoServiceProvider();
+                        byte[] HashBytes = Hash.ComputeHash(FileContent);
                         // BitConverter gives hyphen-separated hex. A 16-byte MD5 becomes "MD5:"
                         // plus 47 characters, 51 in all. That string is stored as the server
                         // file's description and compared below.
-                        fooFileHash = "MD5:" + BitConverter.ToString(fooMD5HashBytes);
-                        fooFileStream.Close();
+                        FileHash = "MD5:" + BitConverter.ToString(HashBytes);
+                        FileContent.Close();
                     }
                     catch (IOException)     // The process can not access the file - it is being used...
                     {
@@ -419,38 +419,38 @@ namespace WelteNix
                     }
 
                     // Get a list of available local files
-                    foreach (FileListEntry fooFileListEntry in FilesFacade.GetFileList(fooFileName, (FileScope)(fooFileServerType ? 0x0040 : 0x0001), new string[] { fooVelvodexWareFlowType }, 0, false))
+                    foreach (FileListEntry ServerFile in FilesFacade.GetFileList(FileName, (FileScope)(ServerScope ? 0x0040 : 0x0001), new string[] { VelvodexWareFlowType }, 0, false))
                     {
                         // The lookup is by name but can return other entries, so only an exact,
                         // case-sensitive name match counts.
-                        if (fooFileListEntry.Name != fooFileName)
+                        if (ServerFile.Name != FileName)
                             continue;
 
-                        fooExists = true;
-                        DateTime fooLastWriteTimeUtc = File.GetLastWriteTimeUtc(LocalFile);
-                        DateTime fooCreationTimeUtc = File.GetCreationTimeUtc(LocalFile);
+                        Exists = true;
+                        DateTime LastWriteTimeUtc = File.GetLastWriteTimeUtc(LocalFile);
+                        DateTime CreationTimeUtc = File.GetCreationTimeUtc(LocalFile);
                         // Re-upload needs both a hash different from the stored description and a
                         // server copy older than the local write or creation time. An equal hash
                         // never uploads. A server copy newer than both local times is kept even if
                         // its content differs.
-                        if ((fooFileHash != string.Empty) && (fooFileListEntry.Description != fooFileHash) && ((fooFileListEntry.LastModificationUTC.DateTime < fooLastWriteTimeUtc) || (fooFileListEntry.LastModificationUTC.DateTime < fooCreationTimeUtc)))
-                            fooUpload = true;
+                        if ((FileHash != string.Empty) && (ServerFile.Description != FileHash) && ((ServerFile.LastModificationUTC.DateTime < LastWriteTimeUtc) || (ServerFile.LastModificationUTC.DateTime < CreationTimeUtc)))
+                            Upload = true;
 
                         // Only the first exact name match is compared.
                         break;
                     }
                 }
 
-                if (!fooExists)
-                    fooUpload = true;
+                if (!Exists)
+                    Upload = true;
 
-                if (fooUpload)
+                if (Upload)
                 {
-                    Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:UploadLocalFile:Uploading " + fooFileType + " file", LocalFile);
-                    SWConfigDataClientLib.Proxies.Files.FileListEntry addedItem = FilesFacade.AddIpPbxFile(fooFileName, (FileScope)(fooFileServerType ? 0x0040 : 0x0001), fooVelvodexWareFlowType, 0, false, false, fooFileHash, false, false, string.Empty, LocalFile, true, true);
+                    Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:UploadLocalFile:Uploading " + FileType + " file", LocalFile);
+                    SWConfigDataClientLib.Proxies.Files.FileListEntry addedItem = FilesFacade.AddIpPbxFile(FileName, (FileScope)(ServerScope ? 0x0040 : 0x0001), VelvodexWareFlowType, 0, false, false, FileHash, false, false, string.Empty, LocalFile, true, true);
                 }
                 else
-                    Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:UploadLocalFile:No upload needed for " + fooFileType + " file", LocalFile);
+                    Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:UploadLocalFile:No upload needed for " + FileType + " file", LocalFile);
 
                 return RESULT.OK;
             }
@@ -473,44 +473,44 @@ namespace WelteNix
         {
             try
             {
-                string fooFileName = Path.GetFileName(LocalFile);
+                string FileName = Path.GetFileName(LocalFile);
 
-                string fooFileType = string.Empty;
-                string fooVelvodexWareFlowType = string.Empty;
+                string FileType = string.Empty;
+                string VelvodexWareFlowType = string.Empty;
 
                 switch (Directory.GetParent(LocalFile).Name)
                 {
                     case "Scripts":
-                        fooFileType = "call routing";
-                        fooVelvodexWareFlowType = "CallRoutingScripts";
+                        FileType = "call routing";
+                        VelvodexWareFlowType = "CallRoutingScripts";
                         break;
                     case "Soundfiles":
-                        fooFileType = "announcement";
-                        fooVelvodexWareFlowType = "Announcements";
+                        FileType = "announcement";
+                        VelvodexWareFlowType = "Announcements";
                         break;
                     case "Skins":
-                        fooFileType = "skin";
-                        fooVelvodexWareFlowType = "Skins";
+                        FileType = "skin";
+                        VelvodexWareFlowType = "Skins";
                         break;
                 }
 
-                if (fooFileType != string.Empty && fooVelvodexWareFlowType != string.Empty)
+                if (FileType != string.Empty && VelvodexWareFlowType != string.Empty)
                 {
                     // The delete lookup uses the Global scope, not the scope used for uploads.
                     // The lookup is by name but can return other entries, so only entries of this
                     // flow type with the exact, case-sensitive name are deleted.
-                    FileListPrimaryCollection foolicalFiles = FilesFacade.GetFileList(fooFileName, SWConfigDataClientLib.Proxies.Files.FileScope.Global, new string[] { fooVelvodexWareFlowType }, 0, false);
-                    if (foolicalFiles.Count != 0)
+                    FileListPrimaryCollection ServerFiles = FilesFacade.GetFileList(FileName, SWConfigDataClientLib.Proxies.Files.FileScope.Global, new string[] { VelvodexWareFlowType }, 0, false);
+                    if (ServerFiles.Count != 0)
                     {
-                        foreach (FileListEntry fileListEntry in foolicalFiles)
-                            if (fileListEntry.Name == fooFileName)
+                        foreach (FileListEntry fileListEntry in ServerFiles)
+                            if (fileListEntry.Name == FileName)
                                 FilesFacade.DeleteIpPbxFile(fileListEntry.FileID);
 
-                        Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:DeleteLocalFile:Deleting " + fooFileType + " file", LocalFile);
+                        Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:DeleteLocalFile:Deleting " + FileType + " file", LocalFile);
                         return RESULT.OK;
                     }
 
-                    Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:DeleteLocalFile:" + fooFileType + " file not found", LocalFile);
+                    Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:DeleteLocalFile:" + FileType + " file not found", LocalFile);
                     return RESULT.NotFound;
                 }
 
