@@ -364,14 +364,14 @@ namespace WelteNix
                     // Reading each value and writing it back makes sure the value exists as a
                     // DWORD. A value of 1 skips only files whose name starts with the given
                     // prefix.
-                    int SkinUploadDisabled = int.Parse(key.GetValue("PreProcessingUploadDisabled", 0).ToString());
-                    key.SetValue("PreProcessingUploadDisabled", SkinUploadDisabled, Microsoft.Win32.RegistryValueKind.DWord);
-                    if (SkinUploadDisabled == 1 && FileName.StartsWith("rulePreProcessing.", StringComparison.OrdinalIgnoreCase))
+                    int PreProcessingUploadDisabled = int.Parse(key.GetValue("PreProcessingUploadDisabled", 0).ToString());
+                    key.SetValue("PreProcessingUploadDisabled", PreProcessingUploadDisabled, Microsoft.Win32.RegistryValueKind.DWord);
+                    if (PreProcessingUploadDisabled == 1 && FileName.StartsWith("rulePreProcessing.", StringComparison.OrdinalIgnoreCase))
                         return RESULT.OK;
 
-                    int actionPreProcessingCustom = int.Parse(key.GetValue("PreProcessingCustomUploadDisabled", 0).ToString());
-                    key.SetValue("PreProcessingCustomUploadDisabled", actionPreProcessingCustom, Microsoft.Win32.RegistryValueKind.DWord);
-                    if (actionPreProcessingCustom == 1 && FileName.StartsWith("actionPreProcessingCustom.", StringComparison.OrdinalIgnoreCase))
+                    int PreProcessingCustomUploadDisabled = int.Parse(key.GetValue("PreProcessingCustomUploadDisabled", 0).ToString());
+                    key.SetValue("PreProcessingCustomUploadDisabled", PreProcessingCustomUploadDisabled, Microsoft.Win32.RegistryValueKind.DWord);
+                    if (PreProcessingCustomUploadDisabled == 1 && FileName.StartsWith("actionPreProcessingCustom.", StringComparison.OrdinalIgnoreCase))
                         return RESULT.OK;
                 }
 
