@@ -447,7 +447,7 @@ namespace WelteNix
                 if (Upload)
                 {
                     Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:UploadLocalFile:Uploading " + FileType + " file", LocalFile);
-                    SWConfigDataClientLib.Proxies.Files.FileListEntry addedItem = FilesFacade.AddIpPbxFile(FileName, (FileScope)(ServerScope ? 0x0040 : 0x0001), VelvodexWareFlowType, 0, false, false, FileHash, false, false, string.Empty, LocalFile, true, true);
+                    FilesFacade.AddIpPbxFile(FileName, (FileScope)(ServerScope ? 0x0040 : 0x0001), VelvodexWareFlowType, 0, false, false, FileHash, false, false, string.Empty, LocalFile, true, true);
                 }
                 else
                     Trace.Tracing.Default.LogString(Level.Message, "MetaServices::CDSInfo:UploadLocalFile:No upload needed for " + FileType + " file", LocalFile);
