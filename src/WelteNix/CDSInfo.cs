@@ -418,7 +418,7 @@ namespace WelteNix
                         Trace.Tracing.Default.LogException("MetaServices::CDSInfo:UploadLocalFile:Error computing hash value", ex);
                     }
 
-                    // Get a list of available local files
+                    // Get the server files of that name and flow type
                     foreach (FileListEntry ServerFile in FilesFacade.GetFileList(FileName, (FileScope)(ServerScope ? 0x0040 : 0x0001), new string[] { VelvodexWareFlowType }, 0, false))
                     {
                         // The lookup is by name but can return other entries, so only an exact,
