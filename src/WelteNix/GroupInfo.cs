@@ -529,7 +529,7 @@ namespace WelteNix
                                     GroupIDToGroupName[Group.GroupID.ToString(CultureInfo.InvariantCulture)] = Group.Name;
                                     GroupNameToGroupID[Group.Name] = Group.GroupID.ToString(CultureInfo.InvariantCulture);
                                     
-                                    MemberIDs.AddRange(((System.Collections.IEnumerable)Group.MembershipEntryCollection).Cast<SWConfigDataClientLib.Proxies.Groups.MembershipEntry>().Select((SWConfigDataClientLib.Proxies.Groups.MembershipEntry Member) => Member.UserID.ToString(CultureInfo.InvariantCulture)));
+                                    MemberIDs.AddRange(Group.MembershipEntryCollection.Cast<SWConfigDataClientLib.Proxies.Groups.MembershipEntry>().Select(Member => Member.UserID.ToString(CultureInfo.InvariantCulture)));
 
                                     foreach (string UserID in MemberIDs)
                                     {
