@@ -605,22 +605,22 @@ namespace WelteNix
                             Update.Timeout = 5000; // 5 seconds
                             Response       = Update.GetResponse();
 
-                            using (var stream1 = Response.GetResponseStream())
+                            using (var FolderStream = Response.GetResponseStream())
                             {
-                                if (stream1 == null) return;
-                                StreamReader = new StreamReader(stream1);
+                                if (FolderStream == null) return;
+                                StreamReader = new StreamReader(FolderStream);
                                 FileLists    = StreamReader.ReadToEnd();
 
                                 // Find all sub folders containing updates such as "v2020 1.50", "v2020 1.30"
                                 var Sub = Regex.Matches(FileLists, @"<A[\s]HREF=""(?<Url>.*?)"">(?<Text>.*?)</A>");
 
                                 // Evaluate versions
-                                foreach (Match Update1 in Sub.Cast<Match>().Where(Entry => Entry.Groups["Text"].Value.StartsWith("v", StringComparison.OrdinalIgnoreCase)))
+                                foreach (Match UpdateFile in Sub.Cast<Match>().Where(Entry => Entry.Groups["Text"].Value.StartsWith("v", StringComparison.OrdinalIgnoreCase)))
                                 {
                                     // Only major and minor are taken from the digits after the
                                     // year. "v2020 1.50.zip" gives major 1 and minor 50. The year
                                     // is matched but not stored in the Version.
-                                    Match File = Regex.Match(Update1.Groups["Text"].Value, @"v(?<Year>[\d]{4})[\s]??(?<MajorVersion>[\d]{1,2})\.(?<MinorVersion>[\d]{2})[\s]??(?<MaintenanceVersion>R[\d])??[\s]??(?<Quickfix>QF[\d]?)??\.zip");
+                                    Match File = Regex.Match(UpdateFile.Groups["Text"].Value, @"v(?<Year>[\d]{4})[\s]??(?<MajorVersion>[\d]{1,2})\.(?<MinorVersion>[\d]{2})[\s]??(?<MaintenanceVersion>R[\d])??[\s]??(?<Quickfix>QF[\d]?)??\.zip");
                                     var Version = new Version
                                     (
                                         File.Groups["MajorVersion"].Value.ToInt32(),
@@ -629,7 +629,7 @@ namespace WelteNix
                                         File.Groups["Quickfix"].Value.Replace("QF", string.Empty, StringComparison.OrdinalIgnoreCase).ToInt32()
                                     );
                                     // Add links and version numbers to list
-                                    AvailableVersions.Add(Update1.Groups["Url"].Value, Version);
+                                    AvailableVersions.Add(UpdateFile.Groups["Url"].Value, Version);
                                 }
                             }
                         }
