@@ -289,7 +289,7 @@ namespace WelteNix
                             float nextMemoryVirtual = pair.Key != "Total"
                                 ? pair.Value[3].NextValue() / 1024 / 1024
                                 : 0;
-                            float nextHandling = pair.Key != "Total"
+                            float nextHandles = pair.Key != "Total"
                                 ? pair.Value[4].NextValue()
                                 : 0;
                             float nextThread = pair.Key != "Total"
@@ -322,7 +322,7 @@ namespace WelteNix
                                 $"{Math.Truncate(nextMemoryPrivate)} MB";
                             row["Memory (virtual)"] =
                                 $"{Math.Truncate(nextMemoryVirtual)} MB";
-                            row["Handles"] = Math.Truncate(nextHandling);
+                            row["Handles"] = Math.Truncate(nextHandles);
                             row["Threads"] = Math.Truncate(nextThread);
                             row["Memory (.Net heap)"] = watchMap[pair.Key]
                                 ? $"{Math.Truncate(nextMemoryNetHeap)} MB"
@@ -351,7 +351,7 @@ namespace WelteNix
                                 Trace.Tracing.WatchDog.WatchFloat(Level.Message,
                                     "Memory (virtual)", nextMemoryVirtual);
                                 Trace.Tracing.WatchDog.WatchFloat(Level.Message,
-                                    "Handles", nextHandling);
+                                    "Handles", nextHandles);
                                 Trace.Tracing.WatchDog.WatchFloat(Level.Message,
                                     "Threads", nextThread);
                                 Trace.Tracing.WatchDog.WatchFloat(Level.Message,
