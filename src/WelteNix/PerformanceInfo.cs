@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Threading;
 using Gurock.SmartInspect;
 using SharedExtensions;
-using Math = System.Math;
 
 namespace WelteNix
 {
