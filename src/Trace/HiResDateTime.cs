@@ -13,10 +13,9 @@ namespace Trace
         {
             get
             {
-                DateTime StartTime1 = StartTime;
                 // Adds elapsed Stopwatch ticks to the start time, giving finer resolution than
                 // DateTime.Now and no jumps when the system clock changes.
-                return StartTime1.AddTicks(Stopwatch.Elapsed.Ticks);
+                return StartTime.AddTicks(Stopwatch.Elapsed.Ticks);
             }
         }
     }
