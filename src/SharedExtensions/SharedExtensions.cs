@@ -205,7 +205,7 @@ namespace SharedExtensions
         public static byte[] GetBytes(this ZipArchiveEntry Entry)
         {
             using (var Stream = Entry.Open())
-                return GetBytes((object)Stream);
+                return GetBytes(Stream);
         }
 
         /// <summary>
