@@ -365,17 +365,17 @@ namespace WelteNix
             // ('city')'%". An unquoted result also gets a leading quote added.
             if ((EnableResolveAreaCodeAgainstDatabase == 1) && LDAPDisplayString != string.Empty)
             {
-              string[] sl = LDAPDisplayString.Split(';');
+              string[] DisplayEntries = LDAPDisplayString.Split(';');
 
-              for (int i = 0; i < sl.Length; i++)
+              for (int i = 0; i < DisplayEntries.Length; i++)
               {
-                if (sl[i].EndsWith("\""))
-                  sl[i] = System.Text.RegularExpressions.Regex.Replace(sl[i], "\"$", "%' 'country%%' ('city')'%\"", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                if (DisplayEntries[i].EndsWith("\""))
+                  DisplayEntries[i] = System.Text.RegularExpressions.Regex.Replace(DisplayEntries[i], "\"$", "%' 'country%%' ('city')'%\"", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 else
-                  sl[i] = sl[i] + "%' 'country%%' ('city')'%";
+                  DisplayEntries[i] = DisplayEntries[i] + "%' 'country%%' ('city')'%";
               }
 
-              LDAPDisplayString = string.Join(";", sl);
+              LDAPDisplayString = string.Join(";", DisplayEntries);
 
               if (LDAPDisplayString.EndsWith("\""))
                 LDAPDisplayString = LDAPDisplayString + ";\"%number%%' 'country%%' ('city')'%\"";
