@@ -82,8 +82,8 @@ namespace WelteNix
                                             File.WriteAllText(LocalFileName, DECTSearchResultText);
                                             Tracing.Default.LogString(Level.Message, "MetaServices::PhonebookInfo:UploadPhoneBook:Local file name", LocalFileName);
 
-                                            MachineName = "http://" + IPAddress + "/PHONEBOOK/post_file.xml?cmd=post-file&xsl=phbflash.xsl";
-                                            Tracing.Default.LogString(Level.Message, "MetaServices::PhonebookInfo:UploadPhoneBook:Uploading search results to DECT", MachineName);
+                                            string UploadUrl = "http://" + IPAddress + "/PHONEBOOK/post_file.xml?cmd=post-file&xsl=phbflash.xsl";
+                                            Tracing.Default.LogString(Level.Message, "MetaServices::PhonebookInfo:UploadPhoneBook:Uploading search results to DECT", UploadUrl);
                                             Tracing.Default.LogString(Level.Message, "MetaServices::PhonebookInfo:UploadPhoneBook:User", Username);
 
                                             try
@@ -93,7 +93,7 @@ namespace WelteNix
                                                     Credentials = new NetworkCredential(Username, Password)
                                                 };
                                                 Tracing.Default.LogObject(Level.Message, "MetaServices::PhonebookInfo:UploadPhoneBook:WebClient", myWebClient);
-                                                myWebClient.UploadFile(MachineName, "POST", LocalFileName);
+                                                myWebClient.UploadFile(UploadUrl, "POST", LocalFileName);
                                                 Tracing.Default.LogMessage($"MetaServices::PhonebookInfo:UploadPhoneBook:Upload completed");
                                             }
                                             catch (Exception ex)
