@@ -38,7 +38,7 @@ namespace Gma.QrCodeNet.Encoding
             try
             {
                 using (var Generator = new QRCodeGenerator())
-                using (var Data = Generator.CreateQrCode(Content, (QRCodeGenerator.ECCLevel)(int)Level))
+                using (var Data = Generator.CreateQrCode(Content, (QRCodeGenerator.ECCLevel)Level))
                 {
                     // QRCoder's matrix carries a quiet zone around the symbol; cut it off.
                     int Side = 21 + 4 * (Data.Version - 1);
