@@ -17,8 +17,6 @@ using System.Text.RegularExpressions;
 
 namespace Gurock.SmartInspect
 {
-    using Entry = LogEntry;
-
     public enum Level { Debug, Verbose, Message, Warning, Error, Fatal, Control }
     public enum ClockResolution { Standard, High }
     public enum LogEntryType { Separator, EnterMethod, LeaveMethod, Message, Warning, Error, Fatal, Debug, Verbose, Text, Object, Source, Graphic, VariableValue, DatabaseResult }
@@ -127,7 +125,7 @@ namespace Gurock.SmartInspect
             var Args = new FilterEventArgs(Packet);
             Filter?.Invoke(this, Args);
             if (Args.Cancel) return;
-            if (Packet is Entry E) LogEntry?.Invoke(this, new LogEntryEventArgs(E));
+            if (Packet is LogEntry E) LogEntry?.Invoke(this, new LogEntryEventArgs(E));
             var Targets = Files;
             if (Targets.Length == 0) return;
             var F = Packet.Fields();
