@@ -96,9 +96,9 @@ namespace WelteNix.Tests
             Class.AddRedirectionEntry("900", "Bernd Kraus", "12", "2026-01-01 10:01", "2026-01-01 10:02");
             Assert.Equal(new[] { "Sales", "Bernd Kraus" }, ((List<RedirectionInfo>)Globals.RedirectionEntriesCache.Get("900")).Select(Entry => Entry.UserName));
 
-            var Script2 = Script();
-            ((PBXDispatchCollection)Script2.PreviousScripts).Add(new PBXPreviousScript { UserName = "Anna Berger", UserId = 11, StartTime = DateTime.Today, EndTime = DateTime.Today });
-            Class.AddRedirectionEntryEx(Script2, new PBXScriptCall { CallId = 901 });
+            var Routed = Script();
+            ((PBXDispatchCollection)Routed.PreviousScripts).Add(new PBXPreviousScript { UserName = "Anna Berger", UserId = 11, StartTime = DateTime.Today, EndTime = DateTime.Today });
+            Class.AddRedirectionEntryEx(Routed, new PBXScriptCall { CallId = 901 });
             Assert.Equal("11", ((List<RedirectionInfo>)Globals.RedirectionEntriesCache.Get("901")).Single().UserID);
 
             Class.AddCallInfoEntry("902", "Ticket", "4711");
