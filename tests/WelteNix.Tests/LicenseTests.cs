@@ -42,8 +42,7 @@ namespace WelteNix.Tests
         {
             Service.Start();
             // Installed is 1.40 QF2.
-            // The check is signalled on each try: the first pass may still run before the settings
-            // thread has read the test's DownloadRoot.
+            // The check runs once an hour, so it is signalled on each try: each pass reads the Listing.
             Service.Listing = Links("v2025 1.40 QF1.zip", "v2025 1.40 QF3.zip", "v2025 1.40 R2.zip", "v2025 1.40 R3.zip", "v2025 1.50.zip");
             Assert.True(Service.Eventually(Globals.UpdateNewVersionThreadEvent, () => LicenseInfo.NewQuickfixAvailable && LicenseInfo.NewMinorVersionAvailable && LicenseInfo.NewMajorVersionAvailable));
             Assert.Equal("Quickfix 3", LicenseInfo.NewQuickfixDescription);

@@ -70,11 +70,12 @@ namespace WelteNix.Tests
         private static bool StartService()
         {
             Node("Global");
-            WebPort = FreePort();
             var DownloadServer = new HttpListener();
             var DownloadPort = FreePort();
             DownloadServer.Prefixes.Add($"http://127.0.0.1:{DownloadPort}/");
             DownloadServer.Start();
+            // Taken while the download server holds its port, so the web server gets another one.
+            WebPort = FreePort();
             // The product folder lists the major version, the major version's folder the updates.
             new Thread(() =>
             {
@@ -92,6 +93,9 @@ namespace WelteNix.Tests
             Product.SetValue("Port", WebPort, RegistryValueKind.DWord);
             Product.SetValue("ConfigDataServer", Path.Combine(Root, "stubs", "SWConfigData", "ConfigData.xml"));
             Product.SetValue("DownloadRoot", $"http://127.0.0.1:{DownloadPort}/products");
+            // The settings thread reads the registry only every 5 s, and other tests delete the
+            // product key, so the service gets the value now as well; it keeps it while the key is gone.
+            Globals.DownloadRoot = $"http://127.0.0.1:{DownloadPort}/products";
             typeof(MetaServices).GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new MetaServices(), new object[] { new string[0] });
             return true;
         }

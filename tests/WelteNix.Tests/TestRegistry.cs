@@ -46,7 +46,7 @@ namespace WelteNix.Tests
                     RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).DeleteSubKeyTree(Path, false);
                     return;
                 }
-                catch (Exception ex) when ((ex is InvalidOperationException || ex is IOException) && Try < 10) { }
+                catch (Exception ex) when ((ex is InvalidOperationException || ex is IOException || ex is NullReferenceException) && Try < 10) { }
         }
     }
 }
