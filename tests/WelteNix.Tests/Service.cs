@@ -92,10 +92,10 @@ namespace WelteNix.Tests
             var Product = TestRegistry.Key(TestRegistry.Product);
             Product.SetValue("Port", WebPort, RegistryValueKind.DWord);
             Product.SetValue("ConfigDataServer", Path.Combine(Root, "stubs", "SWConfigData", "ConfigData.xml"));
-            Product.SetValue("DownloadRoot", $"http://127.0.0.1:{DownloadPort}/products");
             // The settings thread reads the registry only every 5 s, and other tests delete the
             // product key, so the service gets the value now as well; it keeps it while the key is gone.
             Globals.DownloadRoot = $"http://127.0.0.1:{DownloadPort}/products";
+            Product.SetValue("DownloadRoot", Globals.DownloadRoot);
             typeof(MetaServices).GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new MetaServices(), new object[] { new string[0] });
             return true;
         }
